@@ -469,6 +469,7 @@ public class MGDinoSpawnManager : MonoBehaviour {
 
 /// <summary>
 /// One entry per level; each holds its waves in play order.
+/// Serializable so each level's wave list can be edited in the Inspector.
 /// </summary>
 [System.Serializable]
 public class LevelWavesDetails

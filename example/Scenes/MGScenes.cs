@@ -1,0 +1,13 @@
+// MG scenes.
+using UnityEngine;
+
+public static partial class Scenes
+{
+    static void MGWaves()
+    {
+    }
+
+    static void MGBoss()
+    {
+    }
+}

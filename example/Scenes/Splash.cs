@@ -1,0 +1,11 @@
+// Build index 0: the splash, with the ad ids (kept across scenes) and the loading script.
+using UnityEngine;
+
+public static partial class Scenes
+{
+    static void Splash()
+    {
+        Lay.Obj("AdsIds").AddComponent<Assets.AdsIds>();
+        Lay.Obj("loading").AddComponent<loading>();
+    }
+}
