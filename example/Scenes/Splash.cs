@@ -5,7 +5,9 @@ public static partial class Scenes
 {
     static void Splash()
     {
-        Lay.Obj("AdsIds").AddComponent<Assets.AdsIds>();
+        Assets.AdsIds ads = Lay.Obj("AdsIds").AddComponent<Assets.AdsIds>();
+        ads.UseAdmobBannerAtBottom = true;
+        ads.UseAdmobRewardedVideo = true;
         Lay.Obj("loading").AddComponent<loading>();
     }
 }
