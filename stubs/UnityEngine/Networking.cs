@@ -1,5 +1,6 @@
 // Stand-in for Unity's UnityEngine.Networking.UnityWebRequest: a real HTTP GET, done on a worker
-// thread; the request's operation is done when the answer or the error has come.
+// thread; the request's operation is done when the answer or the error has come. Frames here take no
+// real time, so the sending frame waits for it: the answer is there by the next frame, every run.
 using System;
 using System.Net.Http;
 using System.Threading.Tasks;
@@ -48,6 +49,7 @@ namespace UnityEngine.Networking
                 op.progress = 1f;
                 op.isDone = true;
             });
+            op.task.Wait();
             return op;
         }
         public UnityWebRequestAsyncOperation Send() { return SendWebRequest(); }
