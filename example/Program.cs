@@ -47,6 +47,7 @@ public static class Host
             {
                 case "wait": Engine.Play(float.Parse(p[1], System.Globalization.CultureInfo.InvariantCulture)); break;
                 case "click": Click(p[1], p[2], p.Length > 3 ? p[3] : null); break;
+                case "type": Type(p[1], line.Trim().Split(new[] { ' ' }, 3, StringSplitOptions.RemoveEmptyEntries).Skip(2).FirstOrDefault() ?? ""); break;
                 case "press": CF2Input.SetButton(p[1], true); break;
                 case "release": CF2Input.SetButton(p[1], false); break;
                 case "axis": CF2Input.SetAxis(p[1], float.Parse(p[2], System.Globalization.CultureInfo.InvariantCulture)); break;
@@ -59,7 +60,7 @@ public static class Host
         }
         catch (Exception e) when (e is IndexOutOfRangeException || e is FormatException)
         {
-            Engine.Output("usage: wait S | click OBJECT METHOD [ARG] | press NAME | release NAME | axis NAME VALUE | aim OBJECT | show [OBJECT] | prefs | quit");
+            Engine.Output("usage: wait S | click OBJECT METHOD [ARG] | type OBJECT TEXT | press NAME | release NAME | axis NAME VALUE | aim OBJECT | show [OBJECT] | prefs | quit");
         }
         return true;
     }
@@ -74,12 +75,13 @@ public static class Host
         return t == null ? null : t.gameObject;
     }
 
-    /// <summary>What a UI button's OnClick does: calls the public method on the object's component.</summary>
+    /// <summary>What a UI button's OnClick does: calls the public method on the object's component, or on
+    /// the object itself (SetActive).</summary>
     public static void Click(string objectName, string method, string arg)
     {
         GameObject go = Find(objectName);
         if (go == null) { Engine.Output("no active object " + objectName); return; }
-        foreach (MonoBehaviour mb in go.GetComponents<MonoBehaviour>())
+        foreach (object mb in go.GetComponents<MonoBehaviour>().Append<object>(go))
         {
             MethodInfo m = mb.GetType().GetMethods().FirstOrDefault(x => x.Name == method && x.GetParameters().Length == (arg == null ? 0 : 1));
             if (m == null) continue;
@@ -89,6 +91,18 @@ public static class Host
             return;
         }
         Engine.Output("no method " + method + " on " + objectName);
+    }
+
+    /// <summary>What the player enters: drags a slider to the value, or types the text into an input
+    /// field and leaves it (onEndEdit).</summary>
+    public static void Type(string objectName, string text)
+    {
+        GameObject go = Find(objectName);
+        Slider slider = go == null ? null : go.GetComponent<Slider>();
+        InputField field = go == null ? null : go.GetComponent<InputField>();
+        if (slider != null) slider.value = float.Parse(text, System.Globalization.CultureInfo.InvariantCulture);
+        else if (field == null) Engine.Output("no slider or input field " + objectName);
+        else { field.text = text; field.onEndEdit.Invoke(text); }
     }
 
     /// <summary>Turns the player and its camera to face the object, as the player's drag does.</summary>
