@@ -35,14 +35,13 @@ public class MGSliderController : MonoBehaviour {
 
     public void LevelPanelStartSetting()
     {
-        // A stored value of exactly 10 matches neither branch and keeps the minImgNum set in the
-        // Inspector.
-        if (PlayerPrefs.GetInt("MGLevelUnlock") < 10)
+        // A missing key reads 0, giving page 0. Levels 11-20 map to page 1.
+        if (PlayerPrefs.GetInt("MGLevelUnlock") <= 10)
         {
             OneTime = true;
             minImgNum = 0;
         }
-        if (PlayerPrefs.GetInt("MGLevelUnlock") > 10 && PlayerPrefs.GetInt("LevelUnlock") <= 20)
+        if (PlayerPrefs.GetInt("MGLevelUnlock") > 10 && PlayerPrefs.GetInt("MGLevelUnlock") <= 20)
         {
             minImgNum = 1;
             OneTime = true;
