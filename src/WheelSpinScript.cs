@@ -52,6 +52,8 @@ public class WheelSpinScript : MonoBehaviour
     {
         if (isStarted)
         {
+            // Slice 1 is under the pointer at rotation 0; slices of 45 degrees are numbered clockwise.
+            arrowSlice = (int)((transform.eulerAngles.z + 22.5f) % 360 / 45) + 1;
             // arrowSlice runs 1..8 and indexes from 0, so sliceArray needs at least 8 entries.
             sliceArray[arrowSlice-1].GetComponent<SpriteRenderer>().sprite = yellowSlice;
             // The slice after the highlighted one is reset to blue, wrapping from 8 back to index
