@@ -2,6 +2,7 @@
 // every script's unassigned inspector references named blank objects, as a scene's serialized data would.
 using System;
 using System.Collections;
+using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
 using UnityEngine;
@@ -75,6 +76,9 @@ public static class Lay
     public static Sprite Sprite(string name) { return new Sprite { name = name }; }
     public static GameObject Prefab(GameObject go) { return Engine.MakePrefab(go); }
 
+    /// <summary>Fields ("Type.field") that the scene leaves empty because the script sets them itself: FillAll skips them.</summary>
+    public static readonly HashSet<string> None = new HashSet<string>();
+
     /// <summary>
     /// Gives each game script's unassigned inspector fields what a scene's data would: empty arrays and
     /// strings, new serializable objects, a named blank object for a missing GameObject (inactive) or
@@ -95,7 +99,7 @@ public static class Lay
         for (Type t = mb.GetType(); t.Assembly == game; t = t.BaseType)
             foreach (FieldInfo f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.DeclaredOnly))
             {
-                if (f.IsNotSerialized || f.GetValue(mb) != null) continue;
+                if (f.IsNotSerialized || f.GetValue(mb) != null || None.Contains(t.Name + "." + f.Name)) continue;
                 Type ft = f.FieldType;
                 object v = null;
                 if (ft == typeof(string)) v = "";

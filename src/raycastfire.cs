@@ -841,12 +841,6 @@ public class raycastfire : MonoBehaviour {
 				// The blood effect is parented to the hit part so it moves with the animal.
 				hitparticleeffect.transform.parent = hit.transform;
 
-				if (hit.transform.GetComponent<ApplyDemage> () != null) {
-					// Damage goes to the hit part, and the ApplyDemage component passes it to its
-					// parent.
-					hit.transform.GetComponent<ApplyDemage> ().ApplyDemageToParent (damage*damageMultiplayer);
-				}
-
 				// A killing blow on a part with Shoottype 1 counts as a headshot. Regular animals
 				// add to the MGDinoSpawnManager counter and bosses add to the MGBossDinoSpawner
 				// counter.
@@ -859,6 +853,12 @@ public class raycastfire : MonoBehaviour {
 				}
 				else if (hit.transform.root.GetComponent<MGFlyBossLevel> () != null && hit.transform.root.GetComponent<MGFlyBossLevel> ().Health - (damage*damageMultiplayer) <= 0f && !hit.transform.root.GetComponent<MGFlyBossLevel> ().Death&& hit.transform.GetComponent<ApplyDemage>().Shoottype == 1) {
 					MGBossDinoSpawner.HeadShot++;
+				}
+
+				if (hit.transform.GetComponent<ApplyDemage> () != null) {
+					// Damage goes to the hit part, and the ApplyDemage component passes it to its
+					// parent.
+					hit.transform.GetComponent<ApplyDemage> ().ApplyDemageToParent (damage*damageMultiplayer);
 				}
 			}
 		}

@@ -378,13 +378,14 @@ namespace UnityEngine
 
         static void Each(string message)
         {
-            foreach (MonoBehaviour mb in Live()) if (!mb.destroyed && mb.isActiveAndEnabled) Call(mb, message);
+            foreach (MonoBehaviour mb in Live()) if (!mb.destroyed && mb.isActiveAndEnabled && mb.started) Call(mb, message);
         }
 
         /// <summary>Plays one frame of 1/60 s.</summary>
         public static void Step()
         {
             Time.Advance(FrameTime);
+            foreach (MonoBehaviour mb in Live()) if (!mb.started && !mb.destroyed && mb.isActiveAndEnabled) { mb.started = true; Call(mb, "Start"); }
             while (Time.fixedTime + Time.fixedDeltaTime <= Time.time && Time.fixedDeltaTime > 0)
             {
                 Time.fixedTime += Time.fixedDeltaTime;
@@ -394,7 +395,6 @@ namespace UnityEngine
                 Physics.Step();
                 Time.inFixed = false;
             }
-            foreach (MonoBehaviour mb in Live()) if (!mb.started && !mb.destroyed && mb.isActiveAndEnabled) { mb.started = true; Call(mb, "Start"); }
             Each("Update");
             foreach (Component c in ticking.ToList()) if (!c.destroyed && c.gameObject.activeInHierarchy) ((ITicking)c).FrameTick();
             foreach (InvokeCall i in invokes.Where(x => x.time <= Time.time).OrderBy(x => x.time).ToList())
