@@ -46,7 +46,7 @@ public static class Host
             switch (p[0])
             {
                 case "wait": Engine.Play(float.Parse(p[1], System.Globalization.CultureInfo.InvariantCulture)); break;
-                case "click": Click(p[1], p[2], p.Length > 3 ? p[3] : null); break;
+                case "click": if (p.Length == 2) Press(p[1]); else Click(p[1], p[2], p.Length > 3 ? p[3] : null); break;
                 case "type": Type(p[1], line.Trim().Split(new[] { ' ' }, 3, StringSplitOptions.RemoveEmptyEntries).Skip(2).FirstOrDefault() ?? ""); break;
                 case "press": CF2Input.SetButton(p[1], true); break;
                 case "release": CF2Input.SetButton(p[1], false); break;
@@ -60,7 +60,7 @@ public static class Host
         }
         catch (Exception e) when (e is IndexOutOfRangeException || e is FormatException)
         {
-            Engine.Output("usage: wait S | click OBJECT METHOD [ARG] | type OBJECT TEXT | press NAME | release NAME | axis NAME VALUE | aim OBJECT | show [OBJECT] | prefs | quit");
+            Engine.Output("usage: wait S | click OBJECT [METHOD [ARG]] | type OBJECT TEXT | press NAME | release NAME | axis NAME VALUE | aim OBJECT | show [OBJECT] | prefs | quit");
         }
         return true;
     }
@@ -91,6 +91,15 @@ public static class Host
             return;
         }
         Engine.Output("no method " + method + " on " + objectName);
+    }
+
+    /// <summary>A tap on the object's Button: its OnClick runs when the button is interactable.</summary>
+    public static void Press(string objectName)
+    {
+        GameObject go = Find(objectName);
+        Button button = go == null ? null : go.GetComponent<Button>();
+        if (button == null) Engine.Output("no active button " + objectName);
+        else if (button.interactable) button.onClick.Invoke();
     }
 
     /// <summary>What the player enters: drags a slider to the value, or types the text into an input

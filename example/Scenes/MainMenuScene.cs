@@ -60,14 +60,16 @@ public static partial class Scenes
         SliderController pager = Lay.Ui("Pager", sniperLevels).AddComponent<SliderController>();
         pager.Images = Pages(pager, 3, out pager.MainPanel, out pager.Center);
         pager.ScrollSpeed = 10;
-        mm.Levels = LevelButtons(pager.Images, 25, n => { mm.LevelNumFnc(n); mm.LoadScene(2); });
+        mm.Levels = LevelButtons(pager.Images, 25, n => { mm.LevelNumFnc(n); mm.LoadScene(2); mm.MissionObjectivePnl.SetActive(true); });
         MGSliderController mgPager = Lay.Ui("Pager", mgLevels).AddComponent<MGSliderController>();
         mgPager.Images = Pages(mgPager, 2, out mgPager.MainPanel, out mgPager.Center);
         mgPager.ScrollSpeed = 10;
         mm.MGLevels = LevelButtons(mgPager.Images, 20, n => { mm.MGLevelNumFnc(n); mm.LoadScene(n % 4 == 0 ? 4 : 3); });
+        Lay.Button("PlayButton", mgLevels, mm.PlayButtonFnc);
 
         // Mission objective, settings and profile pictures.
         mm.DinoObjText = Lay.Text("DinoObjText", mission);
+        Lay.Button("PlayButton", mission, mm.PlayButtonFnc);
         mm.WarrningText = Lay.Text("WarrningText", mission);
         mm.WarrningText.gameObject.SetActive(false);
         mm.WarningButton = Lay.Ui("WarningButton", mission);
