@@ -740,21 +740,19 @@ public class DinoSpawnManager : MonoBehaviour {
                 KillTextSettingFnc(tyransokill, 0, 0, 0, 0);
                 break;
             case 11:
-                KillTextSettingFnc(Stegokill, velicoKill, 0, 0, 0);
+                KillTextSettingFnc(velicoKill, Stegokill, 0, 0, 0);
                 break;
             case 12:
                 KillTextSettingFnc(FlyDinoKill, Parasokill, 0, 0, 0);
                 break;
             case 13:
-                // Here Diplokill is shown first, on the upper counter. That order must match the
-                // objective texts set in Start for level 13.
-                KillTextSettingFnc(Diplokill, spinokill, 0, 0, 0);
+                KillTextSettingFnc(spinokill, Diplokill, 0, 0, 0);
                 break;
             case 14:
                 KillTextSettingFnc(allasaurskill, CompoKill, 0, 0, 0);
                 break;
             case 15:
-                KillTextSettingFnc(tyransokill, tricokill, 0, 0, 0);
+                KillTextSettingFnc(tricokill, tyransokill, 0, 0, 0);
                 break;
             case 16:
                 KillTextSettingFnc(Stegokill, 0, 0, 0, 0);

@@ -117,7 +117,7 @@ public class WalkingDinoScript : MonoBehaviour
 			{
 				if (MovePointNo != MovingPoints.Length)
 				{
-					if ((MyAgent.remainingDistance <= 1.5f) && MovingPoints[MovePointNo + 1] != null)
+					if ((MyAgent.remainingDistance <= 1.5f) && MovingPoints[MovePointNo] != null)
 					{
 						// Post-increment aims at the current point, then advances; at Length the
 						// end-of-path branch takes over.
