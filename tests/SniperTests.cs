@@ -5,14 +5,14 @@ using Xunit;
 
 public class SniperTests
 {
-    /// <summary>Opens the hunt at a level, with the first gun's prefs as the shop saves them.</summary>
-    static void Hunt(int level, int damage = 50)
+    /// <summary>Opens the hunt at a level, with the gun's prefs as the shop saves them.</summary>
+    static void Hunt(int level, int damage = 50, int clip = 5)
     {
         PlayerPrefs.DeleteAll();
         PlayerPrefs.SetInt("Level", level);
         PlayerPrefs.SetInt("LevelUnlock", level);
         PlayerPrefs.SetInt("Damage", damage);
-        PlayerPrefs.SetInt("ClipSize", 5);
+        PlayerPrefs.SetInt("ClipSize", clip);
         PlayerPrefs.SetInt("ZoomValue", 20);
         PlayerPrefs.SetInt("ZoomMax", 60);
         Random.InitState(level);
@@ -107,7 +107,7 @@ public class SniperTests
     [Fact]
     public void Level11CountsStandBesideTheirSpeciesToTheWin()
     {
-        Hunt(11, 150);
+        Hunt(11, 150, 10);
         Game.Run("wait 1", "press Aim", "wait 0.2");
         Shoot("Velociraptor(Clone)/Head");
         Game.Run("wait 0.1");
@@ -122,7 +122,7 @@ public class SniperTests
         Shoot("Stegosaurus(Clone)/Head");
         Game.Run("wait 5.9");
         Shoot("Velociraptor(Clone)/Head");
-        Game.Run("wait 2.1");
+        Game.Run("wait 1");
         Assert.True(Shown(Panel + "Type2/Line1/Ok"));
         Assert.Equal("1", Text(Panel + "Type2/Line2/Count"));
         Shoot("Stegosaurus(Clone)/Head");
