@@ -1,6 +1,4 @@
 using UnityEngine;
-using UnityEngine.UI;
-using System.Collections;
 using ControlFreak2;
 
 /// <summary>
@@ -8,84 +6,14 @@ using ControlFreak2;
 /// raycastfire, with the magazine and damage that the gun shop saved, and in sniper mode the scope
 /// shown while Aim is held. It is also the machine gun of the MG scenes.
 /// </summary>
-public class genericShooter : MonoBehaviour {
+public class genericShooter : sniper {
 
-	public Slider ZoomSlider;
-	public raycastfire Raycastfire;
-	public Transform player;
-
-	public float fireRate = 0.1f;
-	public float reloadTime = 2f;
-	public int ammo = 1000;
-	public int currentammo;
-
-	int clipSize;
-	float nextFire;
-	bool isreloading;
-	bool aiming;
-
-	AudioSource myAudioSource;
-	playercontroller playercontrol;
-	weaponselector inventory;
-
-	void Start () {
-		myAudioSource = GetComponent<AudioSource>();
-		playercontrol = player.GetComponent<playercontroller>();
-		inventory = player.GetComponent<weaponselector>();
-		if (playercontrol.Mode == "Sniper") {
-			clipSize = PlayerPrefs.GetInt("ClipSize");
-			Raycastfire.damage = PlayerPrefs.GetInt("Damage");
-		} else {
-			clipSize = PlayerPrefs.GetInt("MGClipSize");
-			Raycastfire.damage = PlayerPrefs.GetInt("MGDamage");
-		}
-		currentammo = clipSize;
-		inventory.InitCurrentWeaponAmmo(ammo);
+	public genericShooter () {
+		fireRate = 0.1f;
+		ammo = 1000;
 	}
 
-	void Update () {
-		inventory.currentammo = currentammo;
-
-		// The scope and the infrared button follow the Aim button; the crosshair hides meanwhile.
-		if (CF2Input.GetButton("Aim") != aiming) {
-			aiming = !aiming;
-			inventory.showAIM(!aiming);
-			if (playercontrol.Mode == "Sniper") {
-				GameManager.myinstance.ZoomImageFnc(aiming);
-				GameManager.myinstance.InfaradButtonOnOffFnc(aiming);
-			}
-		}
-
-		if (currentammo <= 0 && ammo > 0 && !isreloading) {
-			StartCoroutine(reload());
-		}
-
-		if (CF2Input.GetButton("Fire1") && currentammo > 0 && !isreloading && Time.time >= nextFire) {
-			nextFire = Time.time + fireRate;
-			Raycastfire.fire();
-			myAudioSource.Play();
-			currentammo--;
-		}
-	}
-
-	/// <summary>
-	/// Refills the magazine from the reserve, as far as the reserve goes.
-	/// </summary>
-	IEnumerator reload () {
-		isreloading = true;
-		inventory.canswitch = false;
-		yield return new WaitForSeconds(reloadTime);
-		currentammo = Mathf.Min(clipSize, ammo);
-		ammo -= currentammo;
-		inventory.UpdateCurrentWeaponAmmo(ammo);
-		inventory.canswitch = true;
-		isreloading = false;
-	}
-
-	/// <summary>
-	/// Replaces the reserve with the inventory's count.
-	/// </summary>
-	void pickAmmo (int inventoryAmmo) {
-		ammo = inventoryAmmo;
+	protected override bool Trigger () {
+		return CF2Input.GetButton("Fire1");
 	}
 }

@@ -59,12 +59,19 @@ public class sniper : MonoBehaviour {
 			StartCoroutine(reload());
 		}
 
-		if (CF2Input.GetButtonDown("Fire1") && currentammo > 0 && !isreloading && Time.time >= nextFire) {
+		if (Trigger() && currentammo > 0 && !isreloading && Time.time >= nextFire) {
 			nextFire = Time.time + fireRate;
 			Raycastfire.fire();
 			myAudioSource.Play();
 			currentammo--;
 		}
+	}
+
+	/// <summary>
+	/// One shot per press of Fire1.
+	/// </summary>
+	protected virtual bool Trigger () {
+		return CF2Input.GetButtonDown("Fire1");
 	}
 
 	/// <summary>

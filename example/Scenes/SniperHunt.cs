@@ -57,10 +57,8 @@ public static partial class Scenes
         game.UnlockallButton = Lay.Ui("UnlockallButton", canvas);
         game.SoundAudioSource = Lay.Add<AudioSource>("ButtonSound", canvas);
         game.SoundAudioSource.clip = Lay.Clip("click");
-        // Left None in the scene: GameManager finds the scope camera by its tag. This placeholder
-        // is gone at the end of the first frame, so the fill of blank references passes it by.
-        game.ScopeCamera = Lay.Obj("None");
-        Object.Destroy(game.ScopeCamera);
+        // Left None in the scene: GameManager finds the scope camera by its tag.
+        Lay.None.Add("GameManager.ScopeCamera");
         SniperObjectives(spawner, main);
         spawner.OffScreenIndicator = Lay.Obj("IndicatorCanvas").AddComponent<OffScreenIndicator>();
         spawner.Levels = new GameObject[12];
