@@ -50,7 +50,10 @@ public static class Host
                 case "type": Type(p[1], line.Trim().Split(new[] { ' ' }, 3, StringSplitOptions.RemoveEmptyEntries).Skip(2).FirstOrDefault() ?? ""); break;
                 case "press": CF2Input.SetButton(p[1], true); break;
                 case "release": CF2Input.SetButton(p[1], false); break;
-                case "axis": CF2Input.SetAxis(p[1], float.Parse(p[2], System.Globalization.CultureInfo.InvariantCulture)); break;
+                case "axis":
+                    string[] a = line.Trim().Split(' ');
+                    CF2Input.SetAxis(string.Join(" ", a, 1, a.Length - 2), float.Parse(a[a.Length - 1], System.Globalization.CultureInfo.InvariantCulture));
+                    break;
                 case "aim": Aim(p[1]); break;
                 case "show": Engine.Output(Show(p.Length > 1 ? p[1] : null)); break;
                 case "prefs": Engine.Output(string.Join("\n", PlayerPrefs.All().Select(x => x.Key + " = " + x.Value))); break;

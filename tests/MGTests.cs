@@ -150,7 +150,7 @@ public class MGTests
         Game.Run("click Manager NextButtonClickFnc");
         Assert.True(MGDinoSpawnManager.NextButtonClick);
         Game.Run("wait 0.1");
-        Assert.Equal(1, SceneManager.GetActiveScene().buildIndex);
+        Assert.True(Host.Find("MainMenu/GunSelectionPanel/MGData").activeInHierarchy);
         Begin(4, 1);
         Game.Run("wait 1", "click Manager MainMenuFnc", "wait 0.1");
         Assert.Equal(1, SceneManager.GetActiveScene().buildIndex);

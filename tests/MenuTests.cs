@@ -36,23 +36,6 @@ public class MenuTests
     }
 
     [Fact]
-    public void ComingBackFromALevelReopensItsGunPanel()
-    {
-        Game.Start(1);
-        Game.Run("wait 0.1");
-        GameManager.NextButtonClick = true;
-        Game.Start(1, keepPrefs: true);
-        Game.Run("wait 0.1");
-        Assert.True(Shown("MainMenu/GunSelectionPanel/SniperData"));
-        Assert.False(Shown("MainMenu/MainPnl") || GameManager.NextButtonClick);
-        MGBossDinoSpawner.NextButtonClick = true;
-        Game.Start(1, keepPrefs: true);
-        Game.Run("wait 0.1");
-        Assert.True(Shown("MainMenu/GunSelectionPanel/MGData"));
-        Assert.False(Shown("MainMenu/GunSelectionPanel/SniperData") || MGBossDinoSpawner.NextButtonClick);
-    }
-
-    [Fact]
     public void SettingsAreSavedAppliedAndReadByTheHuntCamera()
     {
         Game.Start(1);
@@ -60,11 +43,13 @@ public class MenuTests
             "type MainMenu/SettingPnl/SoundSlider 0.6", "type MainMenu/SettingPnl/SensitivitySlider 0.5", "click MainMenu settingclosebtnfnc");
         Assert.Equal((0.25f, 0.6f, 0.5f), (PlayerPrefs.GetFloat("Music"), PlayerPrefs.GetFloat("Sound"), PlayerPrefs.GetFloat("Sensitivity")));
         Assert.Equal((0.25f, 0.6f), (Game.Find<AudioSource>("MainMenu/MusicAudioSource").volume, AudioListener.volume));
-        Transform camera = new GameObject("Camera").AddComponent<camerarotate>().transform;
-        CF2Input.SetAxis("Mouse Y", 10);
-        Game.Run("wait 0.017");
-        CF2Input.SetAxis("Mouse Y", 0);
-        Assert.Equal(-5f, Mathf.DeltaAngle(0, camera.localEulerAngles.x), 2);
+        PlayerPrefs.SetInt("Level", 1);
+        Game.Start(2, keepPrefs: true);
+        Transform camera = Host.Find("playerController/CameraHolder/FPCamera").transform;
+        Game.Run("wait 0.1");
+        float pitch = camera.localEulerAngles.x;
+        Game.Run("axis Mouse Y 10", "wait 0.017", "axis Mouse Y 0");
+        Assert.Equal(-5f, Mathf.DeltaAngle(pitch, camera.localEulerAngles.x), 2);
     }
 
     [Fact]

@@ -250,5 +250,6 @@ public class SniperTests
         Assert.True(GameManager.NextButtonClick);
         Game.Run("wait 0.1");
         Assert.Equal(1, SceneManager.GetActiveScene().buildIndex);
+        Assert.True(Shown("MainMenu/GunSelectionPanel/SniperData"));
     }
 }
