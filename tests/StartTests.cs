@@ -30,7 +30,7 @@ public class StartTests
         {
             Game.Start(1, keepPrefs: true);
             Game.Run("wait 0.5", "click MainMenu/MainPnl SetActive false", "click MainMenu/MGLevelPnl SetActive true",
-                "click MainMenu/MGLevelPnl/Pager/Pages/Page1/Level" + level + "/Button", "click MainMenu/MGLevelPnl/PlayButton", "wait 0.1");
+                "click MainMenu/MGLevelPnl/Pager/Pages/Page1/Level" + level + "/Button", "wait 0.1");
             Assert.Equal((level == 4 ? 4 : 3, level), (SceneManager.GetActiveScene().buildIndex, PlayerPrefs.GetInt("MGLevel")));
         }
     }

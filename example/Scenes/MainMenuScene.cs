@@ -64,8 +64,7 @@ public static partial class Scenes
         MGSliderController mgPager = Lay.Ui("Pager", mgLevels).AddComponent<MGSliderController>();
         mgPager.Images = Pages(mgPager, 2, out mgPager.MainPanel, out mgPager.Center);
         mgPager.ScrollSpeed = 10;
-        mm.MGLevels = LevelButtons(mgPager.Images, 20, n => { mm.MGLevelNumFnc(n); mm.LoadScene(n % 4 == 0 ? 4 : 3); });
-        Lay.Button("PlayButton", mgLevels, mm.PlayButtonFnc);
+        mm.MGLevels = LevelButtons(mgPager.Images, 20, n => { mm.MGLevelNumFnc(n); mm.LoadScene(n % 4 == 0 ? 4 : 3); mm.PlayButtonFnc(); });
 
         // Mission objective, settings and profile pictures.
         mm.DinoObjText = Lay.Text("DinoObjText", mission);
