@@ -24,6 +24,7 @@ public class FireBullet : MonoBehaviour {
 		ActionCamMovement actionCam = bullet.GetComponent<ActionCamMovement>();
 		actionCam.Target = TargerHitPoint;
 		ActionCamMovement.Rotation = true;
+		actionCam.StartCoroutine("RotationFalse");
 		bullet.GetComponent<Rigidbody>().velocity = direction.normalized * BulletSpeed;
 		actionCam.Camera.GetComponent<MotionBlur>().enabled = true;
 		GameObject.Find("Manager").GetComponent<TimeManager>().enabled = true;
