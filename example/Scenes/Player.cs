@@ -81,6 +81,7 @@ public static partial class Scenes
         crossbow crossbow = bow.AddComponent<crossbow>();
         crossbow.player = root.transform;
         crossbow.recoilCamera = cam.transform;
+        crossbow.projectile = Lay.Prefab(Lay.Obj("Arrow")).transform;
         crossbow.grenadethrower = Lay.Obj("GrenadeThrower", bow.transform, false).transform;
         crossbow.grenadethrower.gameObject.AddComponent<Animation>().clip = Lay.Anim("throw");
         grenadethrower thrower = crossbow.grenadethrower.gameObject.AddComponent<grenadethrower>();
@@ -89,7 +90,7 @@ public static partial class Scenes
         grenade.AddComponent<Rigidbody>();
         grenade.AddComponent<SphereCollider>().radius = 0.1f;
         grenade.AddComponent<AudioSource>();
-        grenade.AddComponent<ImpactAudio>().impactSounds = new[] { Lay.Clip("bounce1"), Lay.Clip("bounce2") };
+        grenade.AddComponent<ImpactAudio>().impactSounds = new[] { Lay.Clip("bounce1", 0.05f), Lay.Clip("bounce2", 0.05f) };
         GameObject explosion = Lay.Prefab(Lay.Obj("Explosion"));
         explosion.AddComponent<waitAndDestroy>();
         grenade.AddComponent<grenade>().explosion = explosion.transform;

@@ -99,15 +99,17 @@ public static partial class Scenes
         ground.transform.localScale = new Vector3(600, 1, 600);
         Lay.Box(ground, 1f);
 
-        // One of each pickup, the crate and a flickering light, off to the player's left.
-        Pickup<grenadepickup>("GrenadePickup", -6).player = player;
-        TriggerWeapon weapon = Pickup<TriggerWeapon>("CrossbowPickup", -8);
+        // One of each pickup at the player's feet (nothing moves the player: they are taken on the
+        // first physics step), the crate within melee reach with its loot landing on the player, and
+        // a flickering light off to the player's left.
+        Pickup<grenadepickup>("GrenadePickup", -0.5f).player = player;
+        TriggerWeapon weapon = Pickup<TriggerWeapon>("CrossbowPickup", 0);
         weapon.player = player;
         weapon.weaponNumber = 1;
-        TriggerClip clip = Pickup<TriggerClip>("AmmoPickup", -10);
+        TriggerClip clip = Pickup<TriggerClip>("AmmoPickup", 0.5f);
         clip.player = player;
         clip.ammo = 10;
-        GameObject crate = Lay.Obj("Crate").At(-4, 0.5f, 8);
+        GameObject crate = Lay.Obj("Crate").At(0, 0.5f, 0.6f);
         Lay.Box(crate, 1f);
         grenadepickup loot = Pickup<grenadepickup>("GrenadePickup", 0);
         loot.player = player;
@@ -119,7 +121,7 @@ public static partial class Scenes
 
     static T Pickup<T>(string name, float x) where T : Component
     {
-        GameObject go = Lay.Obj(name).At(x, 0.5f, 3);
+        GameObject go = Lay.Obj(name).At(x, 0.5f, 0);
         go.layer = 2;
         Lay.Box(go, 1f, true);
         return go.AddComponent<T>();

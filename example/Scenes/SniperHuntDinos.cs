@@ -19,8 +19,8 @@ public static partial class Scenes
     /// <summary>
     /// What every dino has: the skinned mesh as child 0 (its name is what the scope shows), hit zones
     /// with ApplyDemage (head 1 above the front, body 2, leg 3, tail 4; tagged DinoE, a flyer's body
-    /// FlyDino), an Animator, an AudioSource and the health canvas, hidden. Ground dinos walk with a
-    /// NavMeshAgent.
+    /// FlyDino), an Animator, an AudioSource and the health canvas, hidden, kept facing the camera. Ground
+    /// dinos walk with a NavMeshAgent; a predator's bite clip hurts the player as it starts.
     /// </summary>
     static GameObject Dino(string species, bool fly, out GameObject canvas, out Image health)
     {
@@ -34,6 +34,7 @@ public static partial class Scenes
         d.AddComponent<AudioSource>();
         if (!fly) d.AddComponent<NavMeshAgent>();
         canvas = Lay.Ui("Canvas", d.transform, false).At(0, 4, 0);
+        canvas.AddComponent<LookAt>();
         health = Lay.Add<Image>("Health", canvas.transform);
         health.type = Image.Type.Filled;
         return d;
@@ -83,6 +84,8 @@ public static partial class Scenes
         p.AttackingMovePoints = new GameObject[3];
         p.Canvas = canvas;
         p.HealthImage = health;
+        d.AddComponent<DamageToPlayer>();
+        MGClip(d, "Attack", "DamagePlayer", 0.01f, 1f);
         return Lay.Prefab(d);
     }
 

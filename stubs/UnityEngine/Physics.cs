@@ -131,12 +131,12 @@ namespace UnityEngine
         public void AddForceAtPosition(Vector3 f, Vector3 position, ForceMode mode = ForceMode.Force) { AddForce(f, mode); }
         public void AddExplosionForce(float explosionForce, Vector3 explosionPosition, float explosionRadius, float upwardsModifier = 0f, ForceMode mode = ForceMode.Force)
         {
-            Vector3 from = explosionPosition - Vector3.up * upwardsModifier;
-            Vector3 d = transform.position - from;
-            float dist = d.magnitude;
-            if (explosionRadius > 0 && Vector3.Distance(transform.position, explosionPosition) > explosionRadius) return;
+            // upwardsModifier lowers the centre for the direction only; the falloff and radius use the real centre.
+            Vector3 d = transform.position - (explosionPosition - Vector3.up * upwardsModifier);
+            float dist = Vector3.Distance(transform.position, explosionPosition);
+            if (explosionRadius > 0 && dist > explosionRadius) return;
             float falloff = explosionRadius > 0 ? 1f - Math.Min(1f, dist / explosionRadius) : 1f;
-            AddForce((dist > 1e-5f ? d / dist : Vector3.up) * explosionForce * falloff, mode);
+            AddForce((d.magnitude > 1e-5f ? d.normalized : Vector3.up) * explosionForce * falloff, mode);
         }
 
         void ITicking.FrameTick() { }
