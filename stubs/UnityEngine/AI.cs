@@ -7,10 +7,6 @@ namespace UnityEngine.AI
     public class NavMeshAgent : Behaviour, ITicking
     {
         public float speed = 3.5f;
-        public float angularSpeed = 120f;
-        public float acceleration = 8f;
-        public float stoppingDistance;
-        public bool updateRotation = true;
         public bool isStopped;
         public Vector3 velocity { get; private set; }
         Vector3 target;
@@ -22,24 +18,20 @@ namespace UnityEngine.AI
             set { target = value; hasTarget = true; }
         }
         public bool SetDestination(Vector3 target) { destination = target; return true; }
-        public bool hasPath { get { return hasTarget; } }
-        public bool pathPending { get { return false; } }
         public float remainingDistance { get { return hasTarget ? Vector3.Distance(transform.position, target) : 0f; } }
-        public void ResetPath() { hasTarget = false; }
-        public bool Warp(Vector3 newPosition) { transform.position = newPosition; return true; }
 
         void ITicking.FrameTick()
         {
             velocity = Vector3.zero;
             if (!enabled || isStopped || !hasTarget) return;
             Vector3 pos = transform.position;
-            if (Vector3.Distance(pos, target) <= Math.Max(stoppingDistance, 0.01f)) return;
+            if (Vector3.Distance(pos, target) <= 0.01f) return;
             Vector3 next = Vector3.MoveTowards(pos, target, speed * Time.deltaTime);
             Vector3 step = next - pos;
             transform.position = next;
             if (Time.deltaTime > 0) velocity = step / Time.deltaTime;
             Vector3 flat = new Vector3(step.x, 0, step.z);
-            if (updateRotation && flat.sqrMagnitude > 1e-8f) transform.rotation = Quaternion.LookRotation(flat);
+            if (flat.sqrMagnitude > 1e-8f) transform.rotation = Quaternion.LookRotation(flat);
         }
         void ITicking.FixedTick() { }
     }

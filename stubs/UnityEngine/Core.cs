@@ -15,7 +15,6 @@ namespace UnityEngine
         public static float deltaTime { get { return inFixed ? fixedDeltaTime : frameDelta; } }
         public static float unscaledDeltaTime { get; private set; }
         public static float unscaledTime { get; private set; }
-        public static float realtimeSinceStartup { get { return unscaledTime; } }
         public static float timeScale = 1f;
         public static float fixedDeltaTime = 0.02f;
         public static float fixedTime { get; internal set; }
@@ -47,7 +46,6 @@ namespace UnityEngine
     public static class Application
     {
         public static RuntimePlatform platform { get { return RuntimePlatform.WindowsEditor; } }
-        public static bool isEditor { get { return true; } }
         public static int targetFrameRate = -1;
         public static bool isPlaying { get { return true; } }
         public static NetworkReachability internetReachability { get { return NetworkReachability.ReachableViaLocalAreaNetwork; } }
@@ -56,8 +54,6 @@ namespace UnityEngine
         /// <summary>Ignored, as in the editor.</summary>
         public static void Quit() { Debug.Log("Application.Quit (ignored in the editor)"); }
         public static AsyncOperation LoadLevelAsync(int index) { return SceneManagement.SceneManager.LoadSceneAsync(index); }
-        public static void LoadLevel(int index) { SceneManagement.SceneManager.LoadScene(index); }
-        public static void OpenURL(string url) { Debug.Log("Application.OpenURL " + url); }
     }
 
     public static class Screen
@@ -66,8 +62,6 @@ namespace UnityEngine
         public static int height = 1080;
         public static int sleepTimeout;
     }
-
-    public static class SleepTimeout { public const int NeverSleep = -1; public const int SystemSetting = -2; }
 
     public static class QualitySettings
     {
@@ -92,8 +86,6 @@ namespace UnityEngine
             string where = (e.StackTrace ?? "").Split('\n').Select(l => l.Trim()).FirstOrDefault(l => l.Length > 0) ?? "";
             Engine.Output(e.GetType().Name + ": " + e.Message + "\n  " + where);
         }
-        public static void DrawLine(Vector3 start, Vector3 end, Color color) { }
-        public static void DrawRay(Vector3 start, Vector3 dir, Color color) { }
     }
 
     public static class PlayerPrefs

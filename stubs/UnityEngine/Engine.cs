@@ -35,7 +35,6 @@ namespace UnityEngine
 
         public static void RegisterScene(int buildIndex, string name, Action layout) { scenes[buildIndex] = new KeyValuePair<string, Action>(name, layout); }
         public static int SceneCount { get { return scenes.Count; } }
-        internal static int SceneIndex(string name) { foreach (var s in scenes) if (s.Value.Key == name) return s.Key; return -1; }
         internal static string SceneName(int index) { return scenes.ContainsKey(index) ? scenes[index].Key : null; }
 
         /// <summary>Marks a laid-out object (and its children) as a prefab: outside the scene, no messages.</summary>
@@ -167,10 +166,8 @@ namespace UnityEngine
             object w = c.wait;
             if (w == null) return false;
             if (w is WaitForSeconds) return Time.time < ((WaitForSeconds)w).until;
-            if (w is WaitForSecondsRealtime) return Time.realtimeSinceStartup < ((WaitForSecondsRealtime)w).until;
             if (w is Coroutine) return !((Coroutine)w).done;
             if (w is AsyncOperation) return !((AsyncOperation)w).isDone;
-            if (w is CustomYieldInstruction) return ((CustomYieldInstruction)w).keepWaiting;
             return false;
         }
 
@@ -193,7 +190,6 @@ namespace UnityEngine
                 object y = e.Current;
                 if (y is IEnumerator) { c.stack.Push((IEnumerator)y); continue; }
                 if (y is WaitForSeconds) ((WaitForSeconds)y).until = Time.time + ((WaitForSeconds)y).seconds;
-                if (y is WaitForSecondsRealtime) ((WaitForSecondsRealtime)y).until = Time.realtimeSinceStartup + ((WaitForSecondsRealtime)y).seconds;
                 c.wait = y;
                 c.resumeFrame = Time.frameCount + 1;
                 return;
@@ -404,11 +400,10 @@ namespace UnityEngine
                 if (!i.mb.destroyed) Call(i.mb, i.name);
             }
             foreach (Coroutine c in coroutines.ToList())
-                if (!c.done && c.resumeFrame <= Time.frameCount && !(c.wait is WaitForEndOfFrame)) Advance(c);
+                if (!c.done && c.resumeFrame <= Time.frameCount) Advance(c);
             Each("LateUpdate");
             Camera.RenderPass();
             Each("OnGUI");
-            foreach (Coroutine c in coroutines.ToList()) if (!c.done && c.wait is WaitForEndOfFrame) { c.wait = null; Advance(c); }
             ControlFreak2.CF2Input.EndFrame();
             foreach (var d in destroyQueue.Where(x => x.Value <= Time.time).ToList()) { destroyQueue.Remove(d); DestroyNow(d.Key); }
             if (pendingScene >= 0)
@@ -445,25 +440,9 @@ namespace UnityEngine
         internal float seconds, until;
         public WaitForSeconds(float seconds) { this.seconds = seconds; }
     }
-    public class WaitForSecondsRealtime : CustomYieldInstruction
-    {
-        internal float seconds, until;
-        public WaitForSecondsRealtime(float time) { seconds = time; }
-        public override bool keepWaiting { get { return false; } }
-    }
-    public sealed class WaitForEndOfFrame : YieldInstruction { }
-    public sealed class WaitForFixedUpdate : YieldInstruction { }
-    public abstract class CustomYieldInstruction : IEnumerator
-    {
-        public abstract bool keepWaiting { get; }
-        public object Current { get { return null; } }
-        public bool MoveNext() { return keepWaiting; }
-        public void Reset() { }
-    }
     public class AsyncOperation : YieldInstruction
     {
         public bool isDone { get; internal set; }
         public float progress { get; internal set; }
-        public bool allowSceneActivation = true;
     }
 }

@@ -8,31 +8,18 @@ using System.Linq;
 
 namespace UnityEngine
 {
-    public class Shader : Object { public static Shader Find(string name) { return new Shader { name = name }; } }
     public class Texture : Object { public int width = 1, height = 1; }
     public class Texture2D : Texture { }
     public class Sprite : Object { public Texture2D texture; }
     public class Material : Object
     {
         public Color color = Color.white;
-        public Shader shader;
-        public Material() { }
-        public Material(Material source) { name = source.name; color = source.color; shader = source.shader; }
-        public Material(Shader shader) { this.shader = shader; }
     }
 
     public class Renderer : Component
     {
         public bool enabled = true;
-        public Material sharedMaterial;
-        public Material[] sharedMaterials = new Material[0];
-        public Material material
-        {
-            get { return sharedMaterial; }
-            set { sharedMaterial = value; if (sharedMaterials.Length > 0) sharedMaterials[0] = value; }
-        }
-        public Material[] materials { get { return sharedMaterials; } set { sharedMaterials = value; sharedMaterial = value.Length > 0 ? value[0] : null; } }
-        public bool isVisible { get { return Camera.allCameras.Any(c => c.Sees(this)); } }
+        public Material material;
     }
     public class MeshRenderer : Renderer { }
     public class SkinnedMeshRenderer : Renderer { }
@@ -48,7 +35,7 @@ namespace UnityEngine
     public class Camera : Behaviour
     {
         public float fieldOfView = 60f;
-        public float nearClipPlane = 0.3f, farClipPlane = 1000f;
+        public float farClipPlane = 1000f;
         public float depth;
         public static Camera current { get; private set; }
         public static Camera main { get { return allCameras.FirstOrDefault(c => c.CompareTag("MainCamera")); } }
@@ -75,19 +62,6 @@ namespace UnityEngine
                     }
             current = null;
         }
-
-        public Vector3 WorldToViewportPoint(Vector3 p)
-        {
-            Vector3 l = transform.InverseTransformPoint(p);
-            float h = (float)Math.Tan(fieldOfView * Mathf.Deg2Rad / 2) * Math.Max(l.z, 1e-5f);
-            float w = h * Screen.width / Screen.height;
-            return new Vector3(0.5f + l.x / (2 * w), 0.5f + l.y / (2 * h), l.z);
-        }
-        public Vector3 WorldToScreenPoint(Vector3 p)
-        {
-            Vector3 v = WorldToViewportPoint(p);
-            return new Vector3(v.x * Screen.width, v.y * Screen.height, v.z);
-        }
     }
 
     public class AudioClip : Object
@@ -100,7 +74,6 @@ namespace UnityEngine
     public class AudioListener : Behaviour
     {
         public static float volume = 1f;
-        public static bool pause;
     }
 
     public class AudioSource : Behaviour, ITicking
@@ -109,7 +82,6 @@ namespace UnityEngine
         public float volume = 1f;
         public float pitch = 1f;
         public bool loop;
-        public bool mute;
         public bool playOnAwake = true;
         public bool ignoreListenerVolume;
         float endsAt = -1f;
@@ -132,7 +104,6 @@ namespace UnityEngine
             if (!isPlaying) { played = true; endsAt = Time.unscaledTime + c.length; }
         }
         public void Stop() { played = false; }
-        public void Pause() { played = false; }
         bool awoken;
         void ITicking.FrameTick() { if (!awoken && playOnAwake && enabled) Play(); awoken = true; }
         void ITicking.FixedTick() { }
@@ -175,7 +146,6 @@ namespace UnityEngine
             }
         }
         public bool isPlaying { get { return current != null && Time.time < endsAt; } }
-        public bool IsPlaying(string name) { return current == name && isPlaying; }
         public bool Play() { return clip != null && Play(clip.name); }
         public bool Play(string name)
         {
@@ -202,17 +172,12 @@ namespace UnityEngine
         /// <summary>The state last played or faded to.</summary>
         public string current;
         public float speed = 1f;
-        public bool applyRootMotion;
 
         public void SetBool(string name, bool value) { parameters[name] = value; }
         public bool GetBool(string name) { object v; return parameters.TryGetValue(name, out v) && v is bool && (bool)v; }
         public void SetFloat(string name, float value) { parameters[name] = value; }
         public float GetFloat(string name) { object v; return parameters.TryGetValue(name, out v) && v is float ? (float)v : 0f; }
-        public void SetInteger(string name, int value) { parameters[name] = value; }
-        public int GetInteger(string name) { object v; return parameters.TryGetValue(name, out v) && v is int ? (int)v : 0; }
         public void SetTrigger(string name) { parameters[name] = "trigger"; }
-        public void ResetTrigger(string name) { parameters.Remove(name); }
-        public bool IsTriggerSet(string name) { return parameters.ContainsKey(name) && "trigger".Equals(parameters[name]); }
         public void Play(string stateName, int layer = -1, float normalizedTime = 0f) { current = stateName; }
         public void CrossFade(string stateName, float transitionDuration, int layer = -1) { current = stateName; }
         public AnimatorClipInfo[] GetCurrentAnimatorClipInfo(int layerIndex) { return current == null ? new AnimatorClipInfo[0] : new[] { new AnimatorClipInfo { clip = AnimationClip.Blank(current) } }; }

@@ -27,8 +27,6 @@ namespace UnityEngine.Networking
         public string error { get; private set; }
         public long responseCode { get; private set; }
         public bool isDone { get; private set; }
-        public bool isNetworkError { get { return error != null && responseCode == 0; } }
-        public bool isHttpError { get { return responseCode >= 400; } }
 
         public static UnityWebRequest Get(string uri) { return new UnityWebRequest { url = uri }; }
 
@@ -52,7 +50,6 @@ namespace UnityEngine.Networking
             op.task.Wait();
             return op;
         }
-        public UnityWebRequestAsyncOperation Send() { return SendWebRequest(); }
         public void Dispose() { }
     }
 }

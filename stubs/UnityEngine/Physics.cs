@@ -33,7 +33,6 @@ namespace UnityEngine
         public int value { get { return mask; } set { mask = value; } }
         public static implicit operator int(LayerMask m) { return m.mask; }
         public static implicit operator LayerMask(int i) { LayerMask m = new LayerMask(); m.mask = i; return m; }
-        public static int NameToLayer(string name) { return name == "Default" ? 0 : -1; }
     }
 
     public class Collider : Component
@@ -156,8 +155,6 @@ namespace UnityEngine
     {
         public float angularVelocity;
         public float angularDrag = 0.05f;
-        public float rotation { get { return transform.eulerAngles.z; } }
-        public void AddTorque(float torque) { angularVelocity += torque * Mathf.Rad2Deg; }
         void ITicking.FrameTick() { }
         void ITicking.FixedTick()
         {

@@ -9,20 +9,15 @@ namespace UnityEngine.SceneManagement
         public Scene(int buildIndex, string name) : this() { this.buildIndex = buildIndex; this.name = name; }
     }
 
-    public enum LoadSceneMode { Single = 0, Additive = 1 }
-
     public static class SceneManager
     {
         public static Scene GetActiveScene() { return Engine.activeScene; }
         public static void LoadScene(int sceneBuildIndex) { Engine.RequestLoad(sceneBuildIndex, null); }
-        public static void LoadScene(string sceneName) { Engine.RequestLoad(Engine.SceneIndex(sceneName), null); }
         public static AsyncOperation LoadSceneAsync(int sceneBuildIndex)
         {
             AsyncOperation op = new AsyncOperation();
             Engine.RequestLoad(sceneBuildIndex, op);
             return op;
         }
-        public static AsyncOperation LoadSceneAsync(string sceneName) { return LoadSceneAsync(Engine.SceneIndex(sceneName)); }
-        public static int sceneCountInBuildSettings { get { return Engine.SceneCount; } }
     }
 }

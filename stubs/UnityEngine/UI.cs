@@ -36,7 +36,6 @@ namespace UnityEngine.UI
     public class Graphic : Behaviour
     {
         public Color color = Color.white;
-        public RectTransform rectTransform { get { return transform as RectTransform; } }
     }
 
     public class Text : Graphic
@@ -86,7 +85,6 @@ namespace UnityEngine.UI
                 onValueChanged.Invoke(v);
             }
         }
-        public float normalizedValue { get { return maxValue == minValue ? 0f : (current - minValue) / (maxValue - minValue); } }
     }
 
     public class InputField : Selectable
@@ -94,13 +92,5 @@ namespace UnityEngine.UI
         [Serializable] public class SubmitEvent : UnityEvent<string> { }
         public SubmitEvent onEndEdit = new SubmitEvent();
         public string text = "";
-        public int characterLimit;
-    }
-
-    public class ScrollRect : Behaviour
-    {
-        public RectTransform content;
-        public bool horizontal = true, vertical = true;
-        public Vector2 velocity;
     }
 }
