@@ -76,6 +76,13 @@ public static class Lay
     public static Sprite Sprite(string name) { return new Sprite { name = name }; }
     public static GameObject Prefab(GameObject go) { return Engine.MakePrefab(go); }
 
+    /// <summary>An animation event: the function sent to the object at second "at" of the state's clip.</summary>
+    public static void Event(GameObject go, string state, string function, float at, float repeat = 0f, string unless = null)
+    {
+        ClipEvent e = go.AddComponent<ClipEvent>();
+        e.state = state; e.unless = unless; e.function = function; e.at = at; e.repeat = repeat;
+    }
+
     /// <summary>Fields ("Type.field") that the scene leaves empty because the script sets them itself: FillAll skips them.</summary>
     public static readonly HashSet<string> None = new HashSet<string>();
 

@@ -61,7 +61,7 @@ public static class Host
                 default: Engine.Output("unknown command: " + p[0]); break;
             }
         }
-        catch (Exception e) when (e is IndexOutOfRangeException || e is FormatException)
+        catch (Exception e) when (e is IndexOutOfRangeException || e is FormatException || e is InvalidCastException || e is OverflowException)
         {
             Engine.Output("usage: wait S | click OBJECT [METHOD [ARG]] | type OBJECT TEXT | press NAME | release NAME | axis NAME VALUE | aim OBJECT | show [OBJECT] | prefs | quit");
         }

@@ -91,7 +91,7 @@ public static partial class Scenes
         for (int i = 0; i < 5; i++)
         {
             GameObject b = MGEnemy("MGBoss" + (i + 1), 5f, "Roar");
-            MGClip(b, "Roar", "RoarPlayFnc", 0.2f);
+            Lay.Event(b, "Roar", "RoarPlayFnc", 0.2f);
             MGBossScript boss = b.AddComponent<MGBossScript>();
             boss.Health = 2000 + 1000 * i;
             boss.AttackTimer = 30f;
@@ -162,7 +162,7 @@ public static partial class Scenes
         hud.Complete = MGPanel("LevelCompletePanel", canvas);
         hud.Failed = MGPanel("LevelFailedPanel", canvas);
         GameObject info = Lay.Add<Animator>("DinoInfoPanel", canvas, false).gameObject;
-        MGClip(Lay.Add<PlaySoundEffectForTitle>("Title", info.transform).gameObject, null, "PlaySoundEffect", 0.1f);
+        Lay.Event(Lay.Add<PlaySoundEffectForTitle>("Title", info.transform).gameObject, null, "PlaySoundEffect", 0.1f);
         hud.CashText = Lay.Prefab(Lay.Ui("CashText"));
         Lay.Text("Text", hud.CashText.transform);
         hud.DropItem = Lay.Prefab(Lay.Ui("DropItem"));
@@ -222,7 +222,7 @@ public static partial class Scenes
         GameObject panel = Lay.Ui(name, canvas, false);
         panel.AddComponent<LevelComplete>();
         string[] tally = { "AddScore", "AddHeadShotScore", "AddDropItemScore", "AddHealthScore" };
-        for (int i = 0; i < 4; i++) MGClip(panel, null, tally[i], 0.5f * (i + 1));
+        for (int i = 0; i < 4; i++) Lay.Event(panel, null, tally[i], 0.5f * (i + 1));
         return panel;
     }
 
@@ -243,45 +243,7 @@ public static partial class Scenes
             Lay.Box(part, size / i);
             part.AddComponent<ApplyDemage>().Shoottype = i;
         }
-        MGClip(go, "Attack", "DamageToPlayer", 0.5f, 1f, unless);
+        Lay.Event(go, "Attack", "DamageToPlayer", 0.5f, 1f, unless);
         return Lay.Prefab(go);
-    }
-
-    static void MGClip(GameObject go, string state, string function, float at, float repeat = 0f, string unless = null)
-    {
-        MGClipEvent e = go.AddComponent<MGClipEvent>();
-        e.state = state; e.unless = unless; e.function = function; e.at = at; e.repeat = repeat;
-    }
-}
-
-/// <summary>
-/// An animation event of the art that is not here: while the object's Animator or Animation is in the state
-/// (a played state, or a bool parameter until a state is played by name; none named: the default state while
-/// the object is active) and not in "unless", the function is sent to the object at the clip's second "at",
-/// and again every "repeat" seconds as the clip loops.
-/// </summary>
-public class MGClipEvent : MonoBehaviour
-{
-    public string state, unless, function;
-    public float at, repeat;
-    float t;
-
-    bool In(string s)
-    {
-        Animator a = GetComponent<Animator>();
-        Animation n = GetComponent<Animation>();
-        return a != null && a.enabled && (a.current == s || a.current == null && a.GetBool(s)) || n != null && n.enabled && n.current == s;
-    }
-
-    int Count(float x) { return x < at ? 0 : repeat > 0 ? 1 + (int)((x - at) / repeat) : 1; }
-
-    void OnEnable() { t = 0; }
-
-    void Update()
-    {
-        if (state != null && !In(state) || unless != null && In(unless)) { t = 0; return; }
-        float was = t;
-        t += Time.deltaTime;
-        if (Count(t) > Count(was)) SendMessage(function);
     }
 }

@@ -85,7 +85,7 @@ public static partial class Scenes
         p.Canvas = canvas;
         p.HealthImage = health;
         d.AddComponent<DamageToPlayer>();
-        MGClip(d, "Attack", "DamagePlayer", 0.01f, 1f);
+        Lay.Event(d, "Attack", "DamagePlayer", 0.01f, 1f);
         return Lay.Prefab(d);
     }
 
