@@ -180,7 +180,8 @@ namespace UnityEngine
         public void SetTrigger(string name) { parameters[name] = "trigger"; }
         public void Play(string stateName, int layer = -1, float normalizedTime = 0f) { current = stateName; }
         public void CrossFade(string stateName, float transitionDuration, int layer = -1) { current = stateName; }
-        public AnimatorClipInfo[] GetCurrentAnimatorClipInfo(int layerIndex) { return current == null ? new AnimatorClipInfo[0] : new[] { new AnimatorClipInfo { clip = AnimationClip.Blank(current) } }; }
+        /// <summary>The clip of the current state, or of the default state before any is played.</summary>
+        public AnimatorClipInfo[] GetCurrentAnimatorClipInfo(int layerIndex) { return new[] { new AnimatorClipInfo { clip = AnimationClip.Blank(current ?? "Default") } }; }
         public AnimatorStateInfo GetCurrentAnimatorStateInfo(int layerIndex) { return new AnimatorStateInfo { state = current }; }
         /// <summary>What the host prints: the current state and the parameters set.</summary>
         public override string ToString() { return (current ?? "-") + (parameters.Count > 0 ? " " + string.Join(",", parameters.Select(p => p.Key + "=" + p.Value)) : ""); }
