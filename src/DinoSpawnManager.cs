@@ -1056,15 +1056,14 @@ public class DinoSpawnManager : MonoBehaviour {
         else{CancelInvoke("ParasusauDinoSpawan2");}
     }
     /// <summary>
-    /// This uses the Prey[5] prefab, which is also the one StegosaurusDinoSpwan2 uses, and requires
-    /// ShotTypeToKilled = 5.
+    /// This requires ShotTypeToKilled = 5.
     /// </summary>
     public void ParasusauDinoSpawan3()//useable
     {
         PFnc++;
         if (PFnc < MiniMumDinoSpawn)
         {
-            GameObject Paraso = Instantiate(Prey[5], PreyDinoSpawnPoint.transform.position, PreyDinoSpawnPoint.transform.rotation);
+            GameObject Paraso = Instantiate(Prey[3], PreyDinoSpawnPoint.transform.position, PreyDinoSpawnPoint.transform.rotation);
             Paraso.GetComponent<WalkingDinoScript>().MyType = Random.Range(1, 3);// select 1 for straight movement and 2 for zigzag movement
             Paraso.GetComponent<WalkingDinoScript>().Health = DinoHealth;
             Paraso.GetComponent<WalkingDinoScript>().ShotTypeToKilled = 5;
@@ -1308,7 +1307,7 @@ public class DinoSpawnManager : MonoBehaviour {
         tfnc++;
         if (tfnc < MiniMumDinoSpawn)
         {
-            GameObject Trasa = Instantiate(Predator[10], PredatorSpawnPoint.transform.position, PredatorSpawnPoint.transform.rotation);
+            GameObject Trasa = Instantiate(Predator[4], PredatorSpawnPoint.transform.position, PredatorSpawnPoint.transform.rotation);
             Trasa.GetComponent<PredatorDinoScript>().typeno = Random.Range(1, 3);// select 1 for straight movement and 2 for zigzag movement
             Trasa.GetComponent<PredatorDinoScript>().Health = DinoHealth;
             Trasa.GetComponent<PredatorDinoScript>().ShotTypeToKilled = 1;// head shot

@@ -131,6 +131,16 @@ public class SniperTests
     }
 
     [Fact]
+    public void Level25SpawnsItsParasaurAndTyrannosaurWithTheirOwnScripts()
+    {
+        Hunt(25);
+        Game.Run("wait 7");
+        Assert.Equal(3, Game.Find<WalkingDinoScript>("Parasaurolophus(Clone)").MyNum);
+        Assert.Equal(1, Game.Find<PredatorDinoScript>("Tyrannosaurus(Clone)").ShotTypeToKilled);
+        Assert.DoesNotContain("Exception", Game.Log.ToString());
+    }
+
+    [Fact]
     public void TimerRunningOutFailsTheLevel()
     {
         Hunt(1);
