@@ -137,6 +137,8 @@ public class DinoSpawnManager : MonoBehaviour {
         // TotalDinoSpawn is static, so it keeps its value across scene loads. It must be reset
         // here, or CheckForListCompleteFnc would count spawns from the previous level.
         TotalDinoSpawn = 0;//total Number of dino spawn
+        // The no-shot-type flags are static too; the levels without a shot rule set them again below.
+        raycastfire.IsPreyNoShot = raycastfire.IsPredatorNoShot = false;
         gameManager = GetComponent<GameManager>();
         // This local LevelNum hides the public field of the same name, so the field stays 0.
         int LevelNum = PlayerPrefs.GetInt("Level");

@@ -242,6 +242,19 @@ public class SniperTests
     }
 
     [Fact]
+    public void AnEarlierLevelsAnyShotRuleDoesNotLetAWrongShotStartTheBulletCamera()
+    {
+        Hunt(10, 100);
+        Game.Run("wait 0.5");
+        PlayerPrefs.SetInt("Level", 4);
+        Game.Start(2, true);
+        Game.Run("wait 1", "press Aim", "wait 0.2");
+        GameManager.DinoKilled = 1;
+        Shoot("Spinosaurus(Clone)/Head");
+        Assert.Null(Host.Find("ActionCamBullet(Clone)"));
+    }
+
+    [Fact]
     public void ButtonsPauseResumeRestartAndLeave()
     {
         Hunt(1);
