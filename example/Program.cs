@@ -68,7 +68,8 @@ public static class Host
         return true;
     }
 
-    /// <summary>Finds an active object by name, or by a path "Root/Child" under it.</summary>
+    /// <summary>Finds an active object by name, or by a path "Root/Child" under it (the child may be inactive:
+    /// a panel that a button opens with SetActive).</summary>
     public static GameObject Find(string path)
     {
         string[] parts = path.Split(new[] { '/' }, 2);

@@ -22,6 +22,7 @@ public class sniper : MonoBehaviour {
 	float nextFire;
 	bool isreloading;
 	bool aiming;
+	bool retracted;
 
 	AudioSource myAudioSource;
 	playercontroller playercontrol;
@@ -46,13 +47,8 @@ public class sniper : MonoBehaviour {
 		inventory.currentammo = currentammo;
 
 		// The scope and the infrared button follow the Aim button; the crosshair hides meanwhile.
-		if (CF2Input.GetButton("Aim") != aiming) {
-			aiming = !aiming;
-			inventory.showAIM(!aiming);
-			if (playercontrol.Mode == "Sniper") {
-				GameManager.myinstance.ZoomImageFnc(aiming);
-				GameManager.myinstance.InfaradButtonOnOffFnc(aiming);
-			}
+		if ((CF2Input.GetButton("Aim") && !retracted) != aiming) {
+			Aim(!aiming);
 		}
 
 		if (currentammo <= 0 && ammo > 0 && !isreloading) {
@@ -65,6 +61,26 @@ public class sniper : MonoBehaviour {
 			myAudioSource.Play();
 			currentammo--;
 		}
+	}
+
+	void Aim (bool on) {
+		aiming = on;
+		inventory.showAIM(!aiming);
+		if (playercontrol.Mode == "Sniper") {
+			GameManager.myinstance.ZoomImageFnc(aiming);
+			GameManager.myinstance.InfaradButtonOnOffFnc(aiming);
+		}
+	}
+
+	/// <summary>
+	/// Being put away closes the scope as releasing Aim does; it opens again once back in hand.
+	/// </summary>
+	void doRetract () {
+		retracted = true;
+	}
+
+	void doNormal () {
+		retracted = false;
 	}
 
 	/// <summary>

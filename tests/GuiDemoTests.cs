@@ -10,7 +10,7 @@ public class GuiDemoTests
         Assert.True(Game.Find<GUIAnimFREE>("Canvas/rightbar").movedIn);
         Assert.False(Game.Find<GUIAnimFREE>("Canvas/leftbar").movedIn);
         Assert.True(Game.Find<GUIAnimFREE>("Canvas/settingBar").movedIn);
-        Assert.NotNull(Host.Find("Canvas/gift"));
+        Assert.True(Host.Find("Canvas/gift").activeSelf);
         Game.Run("click Canvas OnButtonClick closeSetting", "wait 1");
         Assert.False(Game.Find<GUIAnimFREE>("Canvas/settingBar").movedIn);
         Assert.Contains("[GUI.Box (x:5, y:5, width:50, height:30)] 60", Game.Log.ToString());

@@ -192,6 +192,17 @@ public class PropsTests
     }
 
     [Fact]
+    public void PuttingTheRifleAwayWhileAimingClosesTheScope()
+    {
+        Hunt(1);
+        Game.Run("wait 0.2", "press Aim", "wait 0.2");
+        Assert.True(Host.Find("Canvas/ZoomImage").activeSelf);
+        Crossbow();
+        Assert.False(Host.Find("Canvas/ZoomImage").activeSelf);
+        Game.Run("release Aim");
+    }
+
+    [Fact]
     public void DamagePlayerDoesNothingOnceThePlayerIsDead()
     {
         Hunt(4);
