@@ -12,7 +12,7 @@ public static partial class Scenes
         demo.rightbar = Lay.Add<GUIAnimFREE>("rightbar", canvas);
         demo.settingBar = Lay.Add<GUIAnimFREE>("settingBar", canvas);
         demo.menuBar = Lay.Add<GUIAnimFREE>("menuBar", canvas);
-        DemoSceneAnimations animations = canvas.gameObject.AddComponent<DemoSceneAnimations>();
+        DemoSceneAnimations animations = Lay.Ui("Popups", canvas).AddComponent<DemoSceneAnimations>();
         animations.LevelComplete = Lay.Ui("LevelComplete", canvas, false);
         animations.objective = Lay.Ui("objective", canvas, false);
         animations.gift = Lay.Ui("gift", canvas, false);
