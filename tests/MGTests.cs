@@ -151,6 +151,7 @@ public class MGTests
         Assert.True(MGDinoSpawnManager.NextButtonClick);
         Game.Run("wait 0.1");
         Assert.True(Host.Find("MainMenu/GunSelectionPanel/MGData").activeInHierarchy);
+        Assert.False(Host.Find("MainMenu/GunSelectionPanel/MGData/MGRightButton").activeSelf);
         Begin(4, 1);
         Game.Run("wait 1", "click Manager MainMenuFnc", "wait 0.1");
         Assert.Equal(1, SceneManager.GetActiveScene().buildIndex);

@@ -13,8 +13,9 @@ public static partial class Scenes
     static void MainMenuScene()
     {
         Transform root = Lay.Ui("MainMenu").transform;
-        MainMenu mm = root.gameObject.AddComponent<MainMenu>();
+        // The shop's Start (the first guns) before the menu's, which may reopen a gun panel on the way back.
         GunUpgradeSystem shop = root.gameObject.AddComponent<GunUpgradeSystem>();
+        MainMenu mm = root.gameObject.AddComponent<MainMenu>();
         Transform main = (mm.MainPnl = Lay.Ui("MainPnl", root)).transform;
         Transform guns = (mm.GunSelectionPanel = Lay.Ui("GunSelectionPanel", root, false)).transform;
         Transform sniperLevels = (mm.SniperLevelPnl = Lay.Ui("SniperLevelPnl", root, false)).transform;
@@ -118,7 +119,42 @@ public static partial class Scenes
         spin.SpinWin = Lay.Ui("SpinWin", null, false);
         spin.claimTxt = Lay.Text("claimTxt", spin.SpinWin.transform);
 
-        Lay.Obj("shopbuy").AddComponent<shopbuy>();
+        shopbuy ads = Lay.Obj("shopbuy").AddComponent<shopbuy>();
+
+        // The other buttons, each calling what its OnClick calls.
+        Tap(Lay.Ui("HuntButton", main), () => { mm.MainPnl.SetActive(false); mm.GunSelectionPanel.SetActive(true); mm.SniperPanelSetting(); });
+        Tap(Lay.Ui("MGModeButton", main), () => { mm.MainPnl.SetActive(false); mm.GunSelectionPanel.SetActive(true); mm.MGPanelSetting(); });
+        Tap(Lay.Ui("SettingButton", main), () => { mm.SettingPnl.SetActive(true); mm.ClickSetting(); });
+        Tap(Lay.Ui("CloseButton", settings), () => { mm.settingclosebtnfnc(); mm.SettingPnl.SetActive(false); });
+        Tap(Lay.Ui("ProfileButton", main), () => mm.ProfileImageChangePnl.SetActive(true));
+        for (int i = 1; i <= 7; i++) { int n = i; Tap(Lay.Ui("Pic" + n, pics), () => mm.PicImgChangefnc(n)); }
+        Tap(mm.SniperButton, mm.SniperPanelSetting);
+        Tap(mm.MGButton, mm.MGPanelSetting);
+        Tap(shop.RightClickButton, shop.GunSelectionRightBtn);
+        Tap(shop.LeftClickButton, shop.GunSelectionLeftBtn);
+        Tap(shop.BuyButton, shop.BuyBtnFnc);
+        Tap(shop.UpgradeButton, shop.UpgradeButtonFnc);
+        Tap(shop.DimondUpgradeButton, shop.UpgradeDimondButtonFnc);
+        Tap(shop.NextButton, () => { mm.GunSelectionPanel.SetActive(false); mm.SniperLevelPnl.SetActive(true); });
+        Tap(shop.MGRightButton, shop.MGRightButtonFnc);
+        Tap(shop.MGLeftButton, shop.MGLeftButtonFnc);
+        Tap(shop.MGUpgradeButton, shop.MGCashUpgradeButtonFnc);
+        Tap(shop.MGDimondUpgradeButton, shop.MGDimondUpgradeFnc);
+        Tap(shop.MGNextButton, () => { mm.GunSelectionPanel.SetActive(false); mm.MGLevelPnl.SetActive(true); });
+        Tap(Lay.Ui("DimondButton", main), () => mm.DimondPnl.SetActive(true));
+        Tap(Lay.Ui("WatchAdButton", (mm.DimondPnl = Lay.Ui("DimondPnl", root, false)).transform), () => ads.AddDiamonds(10));
+        Tap(Lay.Ui("CashButton", main), () => mm.CashPanel.SetActive(true));
+        Tap(Lay.Ui("WatchAdButton", (mm.CashPanel = Lay.Ui("CashPanel", root, false)).transform), () => ads.AddCashs(500));
+        Tap(Lay.Ui("BackButton", root), mm.BackButtonFnc);
+        Tap(Lay.Ui("CloseButton", mission), mm.DinoOffFnc);
+        Tap(Lay.Ui("ClaimButton", reward.DailyRewardPnl.transform), reward.ClaimRewardButtonFnc);
+        Tap(Lay.Ui("SpinButton", wheel.transform), spin.Spin);
+        Tap(Lay.Ui("ClaimButton", spin.SpinWin.transform), spin.ClaimButtonFnc);
+    }
+
+    static void Tap(GameObject go, UnityEngine.Events.UnityAction onClick)
+    {
+        (go.GetComponent<Button>() ?? go.AddComponent<Button>()).onClick.AddListener(onClick);
     }
 
     static Guns Gun(int num, int price, int damage, int clip, int accuracy, int zoom)
