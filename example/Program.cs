@@ -103,7 +103,8 @@ public static class Host
         GameObject go = Find(objectName);
         Button button = go == null ? null : go.GetComponent<Button>();
         if (button == null) Engine.Output("no active button " + objectName);
-        else if (button.interactable) button.onClick.Invoke();
+        else if (!button.interactable) Engine.Output(objectName + " is not interactable");
+        else button.onClick.Invoke();
     }
 
     /// <summary>What the player enters: drags a slider to the value, or types the text into an input
@@ -137,7 +138,7 @@ public static class Host
         if (objectName != null)
         {
             GameObject go = Find(objectName);
-            if (go == null) return "no active object " + objectName;
+            if (go == null || !go.activeInHierarchy) return "no active object " + objectName;
             Show(go.transform, 0, sb);
         }
         else
