@@ -123,7 +123,8 @@ public static partial class Scenes
 
         // The other buttons, each calling what its OnClick calls.
         Tap(Lay.Ui("HuntButton", main), () => { mm.MainPnl.SetActive(false); mm.GunSelectionPanel.SetActive(true); mm.SniperPanelSetting(); });
-        Tap(Lay.Ui("MGModeButton", main), () => { mm.MainPnl.SetActive(false); mm.GunSelectionPanel.SetActive(true); mm.MGPanelSetting(); });
+        // The MG mode button lies under the "locked" cover that PlayerLevelCount shows until LevelUnlock 6.
+        Tap(Lay.Ui("MGModeButton", main), () => { if (!level.MGModeUnlockButton.activeSelf) { mm.MainPnl.SetActive(false); mm.GunSelectionPanel.SetActive(true); mm.MGPanelSetting(); } });
         Tap(Lay.Ui("SettingButton", main), () => { mm.SettingPnl.SetActive(true); mm.ClickSetting(); });
         Tap(Lay.Ui("CloseButton", settings), () => { mm.settingclosebtnfnc(); mm.SettingPnl.SetActive(false); });
         Tap(Lay.Ui("ProfileButton", main), () => mm.ProfileImageChangePnl.SetActive(true));
