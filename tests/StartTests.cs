@@ -22,14 +22,18 @@ public class StartTests
     public void TheMenusOwnButtonsOpenTheChosenLevels()
     {
         Game.Start(0);
-        Game.Run("wait 3", "click MainMenu/SniperLevelPnl SetActive true", "click MainMenu/SniperLevelPnl/Pager/Pages/Page1/Level1/Button",
+        Game.Run("wait 1", "click MainMenu/MainPnl/MGModeButton");
+        Assert.False(Host.Find("MainMenu/GunSelectionPanel").activeSelf);
+        Game.Run("click MainMenu/MainPnl/HuntButton", "click MainMenu/GunSelectionPanel/SniperData/BuyButton",
+            "click MainMenu/GunSelectionPanel/SniperData/NextButton", "click MainMenu/SniperLevelPnl/Pager/Pages/Page1/Level1/Button",
             "click MainMenu/MissionObjectivePnl/PlayButton", "wait 0.1");
         Assert.Equal((2, 1), (SceneManager.GetActiveScene().buildIndex, PlayerPrefs.GetInt("Level")));
+        PlayerPrefs.SetInt("LevelUnlock", 6);
         PlayerPrefs.SetInt("MGLevelUnlock", 4);
         foreach (int level in new[] { 1, 4 })
         {
             Game.Start(1, keepPrefs: true);
-            Game.Run("wait 0.5", "click MainMenu/MainPnl SetActive false", "click MainMenu/MGLevelPnl SetActive true",
+            Game.Run("wait 0.5", "click MainMenu/MainPnl/MGModeButton", "click MainMenu/GunSelectionPanel/MGData/MGNextButton",
                 "click MainMenu/MGLevelPnl/Pager/Pages/Page1/Level" + level + "/Button", "wait 0.1");
             Assert.Equal((level == 4 ? 4 : 3, level), (SceneManager.GetActiveScene().buildIndex, PlayerPrefs.GetInt("MGLevel")));
         }
