@@ -18,8 +18,9 @@ public class ImpactAudio : MonoBehaviour
 
 		if (collision.relativeVelocity.magnitude > 2 && !myaudio.isPlaying){
 
-			// Slot 0 holds the last clip played and is skipped, so no clip plays twice in a row.
-			int randIndex = Random.Range(1, impactSounds.Length);
+			// Slot 0 holds the last clip played and is skipped, so no clip plays twice in a row; a
+			// lone clip wraps back to slot 0.
+			int randIndex = Random.Range(1, impactSounds.Length) % impactSounds.Length;
 
 			myaudio.clip = impactSounds[randIndex];
 

@@ -186,7 +186,7 @@ public class MainMenu : MonoBehaviour
                 if (PlayerPrefs.GetInt("Damage") < 100)
                 {
                     WarningButton.transform.GetChild(0).GetComponent<Image>().color = Color.green;
-                    WarrningText.text = "难度等级：<color=yellow>简单</color>";
+                    WarrningText.text = "难度等级：<color=yellow>普通</color>";
                 }
                 else if (PlayerPrefs.GetInt("Damage") >= 100)
                 {
@@ -257,7 +257,7 @@ public class MainMenu : MonoBehaviour
                 else if (PlayerPrefs.GetInt("Damage") >= 200)
                 {
                     WarningButton.transform.GetChild(0).GetComponent<Image>().color = Color.green;
-                    WarrningText.text = "难度等级：<color=red>容易</color>";
+                    WarrningText.text = "难度等级：<color=#00FF00FF>容易</color>";
                 }
                 break;
             case 9:
@@ -449,7 +449,7 @@ public class MainMenu : MonoBehaviour
                 else if (PlayerPrefs.GetInt("Damage") >= 600)
                 {
                     WarningButton.transform.GetChild(0).GetComponent<Image>().color = Color.green;
-                    WarrningText.text = "难度等级：<color=yellow>正常</color>";
+                    WarrningText.text = "难度等级：<color=#00FF00FF>简单</color>";
                 }
                 break;
             case 19:

@@ -81,12 +81,16 @@ public class SDK : MonoBehaviour
                     try
 
                     {
-                        // Needs currActivity from GetSdk; any failure is only logged.
+                        // Needs currActivity from GetSdk; a failed video request answers as no reward.
                         currActivity.Call(name, new object[] { });
                     }
                     catch (System.Exception e)
                     {
                         Debug.Log(e);
+                        if (name == ADType.AD_Video.ToString())
+                        {
+                            GetInstence().ADCallBackCS("0");
+                        }
                     }
                 }
                 break;

@@ -5,8 +5,9 @@ public class playrandomsound : MonoBehaviour {
 	public AudioClip[] Sounds;
 	void  Start (){
 		myaudio = GetComponent<AudioSource>();
-		// Upper bound is exclusive, so slot 0, holding the previous clip, is skipped.
-		var rand = Random.Range(1, Sounds.Length);
+		// Upper bound is exclusive, so slot 0, holding the previous clip, is skipped; a lone clip
+		// wraps back to slot 0.
+		var rand = Random.Range(1, Sounds.Length) % Sounds.Length;
 		myaudio.clip = Sounds[rand];
         myaudio.pitch = 0.9f + 0.1f * Random.value;
         myaudio.PlayOneShot (myaudio.clip);

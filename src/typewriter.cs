@@ -11,9 +11,11 @@ public class typewriter : MonoBehaviour
 	public void OnEnable()
 	{
 		txt = GetComponent<Text>();
-		// Captures the authored text, then reveals it one character per 0.1s.
-		story = txt.text;
+		// Captures the authored text once, then reveals it one character per 0.1s, from the start
+		// again each time it is enabled.
+		if (story == null) story = txt.text;
 		txt.text = string.Empty;
+		StopCoroutine("PlayText");
 		StartCoroutine("PlayText");
 	}
 

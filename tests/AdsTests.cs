@@ -24,6 +24,19 @@ public class AdsTests
     }
 
     [Fact]
+    public void AdsRemovedBeforeTheStartShowNothingAtEveryOtherLevelEnd()
+    {
+        PlayerPrefs.DeleteAll();
+        PlayerPrefs.SetInt("RemoveAds", 1);
+        PlayerPrefs.SetInt("AdsTime", 1);
+        Game.Start(0, keepPrefs: true);
+        Game.Run("wait 3", "click AdsIds LevelCompleteAndFailedAds");
+        Assert.DoesNotContain("Exception", Game.Log.ToString());
+        Assert.DoesNotContain("interstitial", Game.Log.ToString());
+        Assert.Equal(0, PlayerPrefs.GetInt("AdsTime"));
+    }
+
+    [Fact]
     public void OnlyTheVideoAdAnswersInTheEditorAndPaysEachCallsListenerOnce()
     {
         Game.Start(5);

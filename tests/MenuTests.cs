@@ -142,6 +142,7 @@ public class MenuTests
         Game.Run("wait 0.35");
         string story = Game.Find<Text>("MainMenu/MainPnl/StoryText").text;
         Assert.True(story.Length > 0 && "Hunt them down.".StartsWith(story) && story.Length < 15);
+        Game.Run("click MainMenu/MainPnl SetActive false", "click MainMenu/MainPnl SetActive true");
         Assert.NotEmpty(Game.Find<Text>("MainMenu/MainPnl/DinoFact/QText").text);
         Game.Run("wait 2", "click MainMenu loadMenu_Bars", "click MainMenu/SniperLevelPnl SetActive true", "click MainMenu/SniperLevelPnl Calling_DescPanel");
         Assert.Equal("Hunt them down.", Game.Find<Text>("MainMenu/MainPnl/StoryText").text);

@@ -219,8 +219,9 @@ namespace Assets
         /// </summary>
         public void PauseButtonAndExitNoButtonAd()
         {
-            // Unity Ads is tried first and the Admob interstitial is the fallback.
-            if (Advertisement.IsReady())
+            // Unity Ads is tried first and the Admob interstitial is the fallback; neither shows once
+            // ads are removed.
+            if (PlayerPrefs.GetInt("RemoveAds", 0) == 0 && Advertisement.IsReady())
             {
                 Advertisement.Show();
             }
@@ -241,7 +242,7 @@ namespace Assets
             switch (PlayerPrefs.GetInt("AdsTime"))
             {
                 case (0):
-                    if (Advertisement.IsReady())
+                    if (PlayerPrefs.GetInt("RemoveAds", 0) == 0 && Advertisement.IsReady())
                     {
                         Advertisement.Show();
                     }
@@ -252,11 +253,11 @@ namespace Assets
                     PlayerPrefs.SetInt("AdsTime", 1);
                     break;
                 case (1):
-                    if (Advertisement.IsReady())
+                    if (PlayerPrefs.GetInt("RemoveAds", 0) == 0 && Advertisement.IsReady())
                     {
                         Advertisement.Show();
                     }
-                    else if (interstitialAd.IsLoaded()) { interstitialAd.Show(); }
+                    else if (PlayerPrefs.GetInt("RemoveAds", 0) == 0 && interstitialAd.IsLoaded()) { interstitialAd.Show(); }
                     PlayerPrefs.SetInt("AdsTime", 0);
                     break;
             }

@@ -57,9 +57,9 @@ namespace XFrameEffect
                     break;
             }
 
-            // This is 1 at a 1080-pixel height. At 2160 it is 0.5, so a font size of 40 draws at
-            // 20.
-            float y = 1080f / Screen.height;
+            // This is 1 at a 1080-pixel height. At 2160 it is 2, so a font size of 40 draws at
+            // 80.
+            float y = Screen.height / 1080f;
             boxStyle.fontSize = (int)(sceneCtrl.fpsFontSize * y);
             GUI.Box(rect, sceneCtrl.currentFPS + "", boxStyle);
 
