@@ -27,17 +27,16 @@ public class DinoReachedDestination : MonoBehaviour
         // colliders still resolve to one entity.
         if (other.gameObject.tag == "DinoE")
         {
-            // The failure check runs only when the dinosaur was still in the active list, so a
-            // second trigger on the same root does not check twice.
+            // The count and the failure check run only when the dinosaur was still in the active
+            // list, so a second trigger on the same root does not count or check twice.
             if (dinoSpawnManager.DinoSpawnList.Contains(other.transform.root.gameObject))
             {
                 dinoSpawnManager.DinoSpawnList.Remove(other.transform.root.gameObject);
                 dinoSpawnManager.CheckGameIsFailed();
+                GameManager.DinoReached++;
             }
 
             OffScreenIndicator.RemoveIndicator(other.transform.root);
-            // Counted on every tagged entry, even when the root was not in the list.
-            GameManager.DinoReached++;
             Destroy(other.transform.root.gameObject);
         }
     }

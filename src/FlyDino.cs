@@ -155,9 +155,12 @@ public class FlyDino : MonoBehaviour
                 }
                 else
                 {
-                    // The post-increment keeps MovePointNo one past the point just reached. Once
-                    // it equals the array length, the path ends and the chase below takes over.
-                    DestinationPoint = FlyMovingPoints[MovePointNo++];
+                    // The point is reached: head for the next one. Once MovePointNo equals the array
+                    // length, the path ends and the chase below takes over.
+                    if (++MovePointNo != FlyMovingPoints.Length)
+                    {
+                        DestinationPoint = FlyMovingPoints[MovePointNo];
+                    }
                 }
             }
             else

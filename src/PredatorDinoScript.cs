@@ -17,6 +17,8 @@ public class PredatorDinoScript : MonoBehaviour
     [HideInInspector]
     public bool Once;
     [HideInInspector]
+    public bool OnceAttack;
+    [HideInInspector]
     public bool OnceMaterial;
 
     public bool IsInfraredDino;
@@ -229,14 +231,24 @@ public class PredatorDinoScript : MonoBehaviour
                         {
                             MyAgent.destination = Player.position;
                         }
-                        // Within 8 units the agent stops and plays the attack. This check runs
-                        // every frame while in range, so a new Attack coroutine starts each frame.
+                        // Within 8 units the agent stops and plays the attack; OnceAttack lets one
+                        // Attack coroutine run at a time. Out of range it runs after the player again.
                         if (Vector3.Distance(transform.position, Player.position) < 8)
                         {
                             MyAgent.isStopped = true;
                             MyAnimator.SetBool("Run", false);
                             MyAnimator.SetBool("Attack", true);
-                            StartCoroutine(Attack());
+                            if (!OnceAttack)
+                            {
+                                StartCoroutine(Attack());
+                                OnceAttack = true;
+                            }
+                        }
+                        else
+                        {
+                            MyAgent.isStopped = false;
+                            MyAnimator.SetBool("Run", true);
+                            MyAnimator.SetBool("Attack", false);
                         }
                     }
                 }
@@ -323,13 +335,13 @@ public class PredatorDinoScript : MonoBehaviour
     }
     IEnumerator Attack()
     {
-        // The wait is the number of clips playing on layer 0, in seconds, not the length of a
-        // clip.
-        yield return new WaitForSeconds(MyAnimator.GetCurrentAnimatorClipInfo(0).Length);
+        // The wait is the length of the clip playing on layer 0.
+        yield return new WaitForSeconds(MyAnimator.GetCurrentAnimatorClipInfo(0)[0].clip.length);
         if (!playercontroller.PlayerDied)
         {
             Player.GetComponent<playercontroller>().Damage(50);
         }
+        OnceAttack = false;
     }
     public void Damage(float damage)
     {

@@ -707,6 +707,8 @@ public class raycastfire : MonoBehaviour {
 		// Unlike the aiming ray in Update, the shot is limited by both the range and the mask.
 		if (Physics.Raycast(ray, out hit, range, mask))
 		{
+			// A part without ApplyDemage takes the plain damage.
+			damageMultiplayer = 1;
 			if (hit.transform.GetComponent<ApplyDemage> () != null) {
 				// Shoottype 1 doubles the damage. For example, a damage of 50 becomes 100.
 				if (hit.transform.GetComponent<ApplyDemage> ().Shoottype == 1) {

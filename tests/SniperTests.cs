@@ -159,7 +159,9 @@ public class SniperTests
         Game.Run("wait 1", "press Fire1", "wait 0.1", "release Fire1", "wait 15");
         Assert.True(Game.Find<PredatorDinoScript>("Spinosaurus(Clone)").InAttack);
         Assert.Equal(1000f, Game.Find<playercontroller>("playerController").hitpoints);
-        Game.Run("wait 14");
+        Game.Run("wait 12");
+        Assert.InRange(Game.Find<playercontroller>("playerController").hitpoints, 500f, 900f);
+        Game.Run("wait 8");
         Assert.True(playercontroller.PlayerDied);
         Assert.Equal(0f, Game.Find<Slider>(Panel + "PlayerHealth").value);
         Failed();
@@ -194,7 +196,12 @@ public class SniperTests
     public void FlyerCarriesThePlayerOff()
     {
         Hunt(3);
-        Game.Run("wait 27");
+        Game.Run("wait 3");
+        FlyDino flyer = Game.Find<FlyDino>("Quetzalcoatlus(Clone)");
+        Vector3 last = flyer.FlyMovingPoints[2].transform.position;
+        float nearest = float.MaxValue;
+        for (int i = 0; i < 240; i++, Game.Run("wait 0.1")) nearest = Mathf.Min(nearest, Vector3.Distance(flyer.transform.position, last));
+        Assert.True(nearest <= 1.5f);
         Assert.Null(Host.Find("playerController"));
         Assert.True(GameManager.IsPlayerPick);
         Assert.False(Shown("Canvas/MainPanel"));
