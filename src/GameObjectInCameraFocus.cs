@@ -7,6 +7,7 @@ public class GameObjectInCameraFocus : MonoBehaviour
     public Renderer rend;
 
     public float timePass;
+    int countedFrame = -1;
     void Start()
     {
         if (PlayerPrefs.GetInt("MGLevel") == 1)
@@ -20,10 +21,16 @@ public class GameObjectInCameraFocus : MonoBehaviour
         rend = GetComponent<Renderer>();
     }
     /// <summary>
-    /// Runs only while some camera renders this object, so time counts only when visible.
+    /// Runs only while some camera renders this object, so time counts only when visible, once a
+    /// frame however many cameras render it.
     /// </summary>
     private void OnWillRenderObject()
     {
+        if (countedFrame == Time.frameCount)
+        {
+            return;
+        }
+        countedFrame = Time.frameCount;
         timePass += Time.deltaTime;
         if (timePass >= timeToWait)
         {

@@ -51,11 +51,12 @@ public class MGBossDinoSpawner : MonoBehaviour
         Playercontroller = FindObjectOfType<playercontroller>();
         // Only MGLevel 4, 8, 12, 16 and 20 spawn a boss. Any other value leaves TempBoss null, and
         // GetComponent below then throws.
+        int point = Random.Range(0, DinoSpawnPoints.Length);
         switch (PlayerPrefs.GetInt("MGLevel"))
         {
             case 4:
-                // Level 4 always uses spawn point 1. Later levels draw position and rotation
-                // separately, so they may come from different points.
+                // Level 4 always uses spawn point 1. Later levels take position and rotation from
+                // one randomly chosen point.
                 TempBoss = Instantiate(BossDino[0], DinoSpawnPoints[1].transform.position,
                   DinoSpawnPoints[1].transform.rotation);
                 DinoFaceShowImage.sprite = DinoFaces[0];
@@ -64,32 +65,32 @@ public class MGBossDinoSpawner : MonoBehaviour
                 HeadShotReward = 2;
                 break;
             case 8:
-                TempBoss = Instantiate(BossDino[1], DinoSpawnPoints[Random.Range(0, DinoSpawnPoints.Length)].transform.position,
-                       DinoSpawnPoints[Random.Range(0, DinoSpawnPoints.Length)].transform.rotation);
+                TempBoss = Instantiate(BossDino[1], DinoSpawnPoints[point].transform.position,
+                       DinoSpawnPoints[point].transform.rotation);
                 DinoFaceShowImage.sprite = DinoFaces[1];
                 DropItemReward = 8;
                 DinoKillReward = 300;
                 HeadShotReward = 2;
                 break;
             case 12:
-                TempBoss = Instantiate(BossDino[2], DinoSpawnPoints[Random.Range(0, DinoSpawnPoints.Length)].transform.position,
-                       DinoSpawnPoints[Random.Range(0, DinoSpawnPoints.Length)].transform.rotation);
+                TempBoss = Instantiate(BossDino[2], DinoSpawnPoints[point].transform.position,
+                       DinoSpawnPoints[point].transform.rotation);
                 DinoFaceShowImage.sprite = DinoFaces[2];
                 DropItemReward = 10;
                 DinoKillReward = 400;
                 HeadShotReward = 3;
                 break;
             case 16:
-                TempBoss = Instantiate(BossDino[3], DinoSpawnPoints[Random.Range(0, DinoSpawnPoints.Length)].transform.position,
-                       DinoSpawnPoints[Random.Range(0, DinoSpawnPoints.Length)].transform.rotation);
+                TempBoss = Instantiate(BossDino[3], DinoSpawnPoints[point].transform.position,
+                       DinoSpawnPoints[point].transform.rotation);
                 DinoFaceShowImage.sprite = DinoFaces[3];
                 DropItemReward = 10;
                 DinoKillReward = 500;
                 HeadShotReward = 3;
                 break;
             case 20:
-                TempBoss = Instantiate(BossDino[4], DinoSpawnPoints[Random.Range(0, DinoSpawnPoints.Length)].transform.position,
-                       DinoSpawnPoints[Random.Range(0, DinoSpawnPoints.Length)].transform.rotation);
+                TempBoss = Instantiate(BossDino[4], DinoSpawnPoints[point].transform.position,
+                       DinoSpawnPoints[point].transform.rotation);
                 DinoFaceShowImage.sprite = DinoFaces[4];
                 DropItemReward = 10;
                 DinoKillReward = 600;
@@ -199,8 +200,9 @@ public class MGBossDinoSpawner : MonoBehaviour
     private void SpwanFlyDino()
     {
 
-        GameObject TempFly = Instantiate(FlyDino, FlyDinoSpawnPoints[Random.Range(0, FlyDinoSpawnPoints.Length)].transform.position,
-            FlyDinoSpawnPoints[Random.Range(0, FlyDinoSpawnPoints.Length)].transform.rotation);
+        int point = Random.Range(0, FlyDinoSpawnPoints.Length);
+        GameObject TempFly = Instantiate(FlyDino, FlyDinoSpawnPoints[point].transform.position,
+            FlyDinoSpawnPoints[point].transform.rotation);
         FlyDinoList.Add(TempFly);
         CLevelFlyDino++;
 

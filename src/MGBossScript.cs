@@ -88,9 +88,11 @@ public class MGBossScript : MonoBehaviour
                         if (!OnceAttack)
                         {
                             MyAgent.isStopped = true;
-                            // Stops any pending WaitforHit so it cannot restart the agent during
-                            // the attack.
+                            // Stops any pending WaitforHit or go-back so neither can restart the
+                            // agent during the attack; the dropped go-back lets a later retreat be
+                            // decided again.
                             StopAllCoroutines();
+                            GoingBack = false;
                             StartCoroutine(WaitForAttack());
 
                             OnceAttack = true;

@@ -330,10 +330,10 @@ public class MGDinoSpawnManager : MonoBehaviour {
             if (LevelDetails[CurrentLevel].LevelWaves[WaveCount].EnemyType[i].name == "MGFlyDino" || LevelDetails[CurrentLevel].LevelWaves[WaveCount].EnemyType[i].name == "MGFlyDino2")
             {
                
-                    // Position and rotation each call Random.Range separately, so an enemy can
-                    // take its position from one spawn point and its facing from another.
-                    GameObject FlyEnemy = Instantiate(LevelDetails[CurrentLevel].LevelWaves[WaveCount].EnemyType[i], FlyDinoSpawnPoints[Random.Range(0, FlyDinoSpawnPoints.Length)].transform.position, 
-                        FlyDinoSpawnPoints[Random.Range(0, FlyDinoSpawnPoints.Length)].transform.rotation);
+                    // Position and rotation come from the same randomly chosen spawn point.
+                    int point = Random.Range(0, FlyDinoSpawnPoints.Length);
+                    GameObject FlyEnemy = Instantiate(LevelDetails[CurrentLevel].LevelWaves[WaveCount].EnemyType[i], FlyDinoSpawnPoints[point].transform.position, 
+                        FlyDinoSpawnPoints[point].transform.rotation);
                     FlyEnemy.GetComponent<MGFlyDino>().Health = Health;
                 
                
@@ -365,7 +365,8 @@ public class MGDinoSpawnManager : MonoBehaviour {
                 }
                 else
                 {
-                    GameObject Enemy = Instantiate(LevelDetails[CurrentLevel].LevelWaves[WaveCount].EnemyType[i], DinoSpawnPoints[Random.Range(0, DinoSpawnPoints.Length)].transform.position, DinoSpawnPoints[Random.Range(0, DinoSpawnPoints.Length)].transform.rotation);
+                    int point = Random.Range(0, DinoSpawnPoints.Length);
+                    GameObject Enemy = Instantiate(LevelDetails[CurrentLevel].LevelWaves[WaveCount].EnemyType[i], DinoSpawnPoints[point].transform.position, DinoSpawnPoints[point].transform.rotation);
                     // int Random.Range excludes the upper bound, so MyNum is 1 to 5.
                     Enemy.GetComponent<MGWalikingDinoAI>().MyNum = Random.Range(1, 6);
                     Enemy.GetComponent<MGWalikingDinoAI>().Health = Health;

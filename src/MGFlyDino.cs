@@ -205,7 +205,9 @@ public class MGFlyDino : MonoBehaviour
                     MyAnimator.Play("death");
                 }               
                 Canvas.SetActive(true);
-                // Frees the attack slot if it died mid-attack, so the counter is not left raised.
+                // Frees the attack slot if it died mid-attack, so the counter is not left raised, and
+                // stops the attack coroutine so that it does not free the slot again.
+                StopAllCoroutines();
                 if (playercontroller.FlyAttackCount >= 1 && Attack)
                 {
                     playercontroller.FlyAttackCount--;

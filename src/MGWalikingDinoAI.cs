@@ -8,6 +8,7 @@ using UnityStandardAssets.ImageEffects;
 public class MGWalikingDinoAI : MonoBehaviour {
     public string MyName;
     public bool NearPlayer, InAttack, RoarOnce, Death, Hit, OnceText, iDropItem, IsLegacy;
+    public bool OnceAttack, Hurt;
     public int MyNum, MyMovNum, MyAttackNum, MovePointNo;
 
     public GameObject Player, Canvas;
@@ -301,7 +302,7 @@ public class MGWalikingDinoAI : MonoBehaviour {
                 {
                     // The arrow hides as the agent nears the sixth waypoint, since MovePointNo has
                     // already moved past its index.
-                    if (MovePointNo == 7)
+                    if (MovePointNo == 6)
                     {
                         if (MyAgent.remainingDistance <= 3.5f)
                         {
@@ -325,8 +326,8 @@ public class MGWalikingDinoAI : MonoBehaviour {
             }
             else
             {
-                // The attack coroutine starts every frame while in range and InAttack holds, so
-                // several WaitForAttack runs can overlap until one clears InAttack.
+                // While in range and InAttack holds, OnceAttack lets one WaitForAttack run at a
+                // time, so one attack ends in one retreat.
                 if (InAttack && playercontroller.PlayerDied == false)
                 {
                     if (MyAgent.remainingDistance <= StandDistancePlayer)
@@ -340,15 +341,19 @@ public class MGWalikingDinoAI : MonoBehaviour {
                         {
                             MyAnimation.CrossFade("Attack");
                         }
-                        StartCoroutine(WaitForAttack());
+                        if (!OnceAttack)
+                        {
+                            StartCoroutine(WaitForAttack());
+                            OnceAttack = true;
+                        }
                     }
                 }
                 else
                 {
-                    if(Hit == false)
+                    if(Hurt == false)
                     {
-                        // The agent is resumed here only when no flinch is pending, so a hit can
-                        // hold it still for that frame.
+                        // The agent is resumed here only when no flinch is running, so a hit
+                        // holds it still for the hurt clip.
                         MyAgent.isStopped = false;
                     }
                     if (MyAgent.remainingDistance <= 0.5f)
@@ -419,6 +424,7 @@ public class MGWalikingDinoAI : MonoBehaviour {
     {
         if (Health > 0)
         {
+            Hurt = true;
             MyAgent.isStopped = true;
             if (IsLegacy == false)
             {
@@ -432,6 +438,7 @@ public class MGWalikingDinoAI : MonoBehaviour {
             // The agent stays stopped for the full length of the hurt clip.
             yield return new WaitForSeconds(HurtAnimClip.length);
             
+            Hurt = false;
             MyAgent.isStopped = false;
             if (IsLegacy == false)
             {
@@ -518,7 +525,7 @@ public class MGWalikingDinoAI : MonoBehaviour {
             // the stop it made is lifted when Update next sees InAttack cleared.
             yield return new WaitForSeconds(AttackAnim.length * 2);
 
-            InAttack = false;
+            InAttack = OnceAttack = false;
             MyAgent.destination = AttackPoints[Random.Range(0, AttackPoints.Length)].transform.position;
         }
     }

@@ -108,6 +108,12 @@ public class MGTests
         Assert.Equal(1f, Game.Find<Slider>("Canvas/MainPanel/HealthBar2").value);
         Game.Run("wait 0.6");
         Assert.Equal(Game.Find<Slider>("Canvas/MainPanel/HealthBar").value, Game.Find<Slider>("Canvas/MainPanel/HealthBar2").value);
+        MGWalikingDinoAI back = null;
+        for (int i = 0; i < 100 && back == null; i++, Game.Run("wait 0.05"))
+            back = Engine.SceneObjects().Select(g => g.GetComponent<MGWalikingDinoAI>()).FirstOrDefault(w => w != null && w.NearPlayer && !w.InAttack);
+        Vector3 retreat = back.MyAgent.destination;
+        Game.Run("wait 0.5");
+        Assert.Equal(retreat, back.MyAgent.destination);
         Game.Run("wait 30");
         Assert.True(playercontroller.PlayerDied);
         Assert.True(Shown("Canvas/LevelFailedPanel"));
