@@ -110,8 +110,8 @@ public class DailyReward : MonoBehaviour
         OldSeconds = PlayerPrefs.GetInt("Seconds");
         SecondsNow = ServerTime.TimeManager.myinstance.GetSecond();
 
-        print((OldYear + "OY " + OldMonth + "OM " + OldDay + "OD " + OldHour + "OH " + OldMinute + "OM " + OldSeconds + "OS "));
-        print((YearNow + "NY " + MonthNow + "NM " + DayNow + "ND " + HourNow + "NH " + MinuteNow + "NM " + SecondsNow + "NS "));
+        print(OldYear + "OY " + OldMonth + "OM " + OldDay + "OD " + OldHour + "OH " + OldMinute + "OM " + OldSeconds + "OS ");
+        print(YearNow + "NY " + MonthNow + "NM " + DayNow + "ND " + HourNow + "NH " + MinuteNow + "NM " + SecondsNow + "NS ");
 
         // These DateTime constructors throw if a stored or server field is out of range.
         DateTime date1 = new DateTime(OldYear, OldMonth, OldDay, OldHour, OldMinute, OldSeconds);

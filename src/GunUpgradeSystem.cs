@@ -449,61 +449,61 @@ public class GunUpgradeSystem : MonoBehaviour
     /// </summary>
     void SliderSetting(int GunNo,int GunLevel,string GunName)
     {
-        DamageSliderComplete.value = (float)SniperGuns[GunNo - 1].MyValues[SniperGuns[GunNo - 1].MyValues.Length-1 ].DamageValue;
+        DamageSliderComplete.value = SniperGuns[GunNo - 1].MyValues[SniperGuns[GunNo - 1].MyValues.Length-1 ].DamageValue;
         // At the top level there is no next tier, so Next repeats the current value rather than
         // reading past index 3.
         if(GunLevel != 3)
         {
-            DamageSliderNextUpdate.value = (float)SniperGuns[GunNo - 1].MyValues[GunLevel+1 ].DamageValue;
+            DamageSliderNextUpdate.value = SniperGuns[GunNo - 1].MyValues[GunLevel+1 ].DamageValue;
         }
         else
         {
-            DamageSliderNextUpdate.value = (float)SniperGuns[GunNo - 1].MyValues[GunLevel ].DamageValue;
+            DamageSliderNextUpdate.value = SniperGuns[GunNo - 1].MyValues[GunLevel ].DamageValue;
         }
-        DamageSliderCurrentValue.value = (float)SniperGuns[GunNo - 1].MyValues[GunLevel ].DamageValue;
+        DamageSliderCurrentValue.value = SniperGuns[GunNo - 1].MyValues[GunLevel ].DamageValue;
 
-        ClipsizeSliderComplete.value = (float)SniperGuns[GunNo - 1].MyValues[SniperGuns[GunNo - 1].MyValues.Length-1].ClipSizeValue;
+        ClipsizeSliderComplete.value = SniperGuns[GunNo - 1].MyValues[SniperGuns[GunNo - 1].MyValues.Length-1].ClipSizeValue;
         if (GunLevel != 3)
         {
-            ClipSizeSliderNextUpdate.value = (float)SniperGuns[GunNo - 1].MyValues[GunLevel+1].ClipSizeValue;
+            ClipSizeSliderNextUpdate.value = SniperGuns[GunNo - 1].MyValues[GunLevel+1].ClipSizeValue;
         }
         else
         {
-            ClipSizeSliderNextUpdate.value = (float)SniperGuns[GunNo - 1].MyValues[GunLevel].ClipSizeValue;
+            ClipSizeSliderNextUpdate.value = SniperGuns[GunNo - 1].MyValues[GunLevel].ClipSizeValue;
         }
-         ClipSizeSliderCurrentUpdate.value = (float)SniperGuns[GunNo - 1].MyValues[GunLevel].ClipSizeValue;
+         ClipSizeSliderCurrentUpdate.value = SniperGuns[GunNo - 1].MyValues[GunLevel].ClipSizeValue;
 
-        AccuracySliderComplete.value = (float)SniperGuns[GunNo - 1].MyValues[SniperGuns[GunNo - 1].MyValues.Length-1].AccuracyValue;
+        AccuracySliderComplete.value = SniperGuns[GunNo - 1].MyValues[SniperGuns[GunNo - 1].MyValues.Length-1].AccuracyValue;
         if (GunLevel != 3)
         {
-            AccuracySliderNextUpdate.value = (float)SniperGuns[GunNo - 1].MyValues[GunLevel+1 ].AccuracyValue;
+            AccuracySliderNextUpdate.value = SniperGuns[GunNo - 1].MyValues[GunLevel+1 ].AccuracyValue;
         }
         else
         {
-            AccuracySliderNextUpdate.value = (float)SniperGuns[GunNo - 1].MyValues[GunLevel].AccuracyValue;
+            AccuracySliderNextUpdate.value = SniperGuns[GunNo - 1].MyValues[GunLevel].AccuracyValue;
         }
-        AccuracySliderCurrentUpdate.value = (float)SniperGuns[GunNo - 1].MyValues[GunLevel ].AccuracyValue;
+        AccuracySliderCurrentUpdate.value = SniperGuns[GunNo - 1].MyValues[GunLevel ].AccuracyValue;
 
         // Zoom bars and text use ZoomFakeValue, while the stored "ZoomValue" uses ZoomValue. The
         // displayed zoom numbers therefore differ from what gameplay receives.
-        ZoomsliderComplete.value = (float)SniperGuns[GunNo - 1].MyValues[SniperGuns[GunNo - 1].MyValues.Length-1].ZoomFakeValue;
+        ZoomsliderComplete.value = SniperGuns[GunNo - 1].MyValues[SniperGuns[GunNo - 1].MyValues.Length-1].ZoomFakeValue;
         if (GunLevel != 3)
         {
-            ZoomSliderNextUpdate.value = (float)SniperGuns[GunNo - 1].MyValues[GunLevel + 1].ZoomFakeValue;
+            ZoomSliderNextUpdate.value = SniperGuns[GunNo - 1].MyValues[GunLevel + 1].ZoomFakeValue;
         }
         else
         {
-            ZoomSliderNextUpdate.value = (float)SniperGuns[GunNo - 1].MyValues[GunLevel].ZoomFakeValue;
+            ZoomSliderNextUpdate.value = SniperGuns[GunNo - 1].MyValues[GunLevel].ZoomFakeValue;
         }
-        ZoomSliderCurrentUpdate.value = (float)SniperGuns[GunNo - 1].MyValues[GunLevel ].ZoomFakeValue;
+        ZoomSliderCurrentUpdate.value = SniperGuns[GunNo - 1].MyValues[GunLevel ].ZoomFakeValue;
 
         DamageValueText.text = DamageSliderCurrentValue.value + " / " + DamageSliderComplete.value;
-        ClipSizeValueText.text = "" + ClipSizeSliderCurrentUpdate.value + " / " + ClipsizeSliderComplete.value;
-        AccuracyValueText.text = "" + AccuracySliderCurrentUpdate.value + " / " + AccuracySliderComplete.value;
+        ClipSizeValueText.text = ClipSizeSliderCurrentUpdate.value + " / " + ClipsizeSliderComplete.value;
+        AccuracyValueText.text = AccuracySliderCurrentUpdate.value + " / " + AccuracySliderComplete.value;
         ZoomSliderValueText.text = ZoomSliderCurrentUpdate.value + "x / " + ZoomsliderComplete.value + "x";
         GunNameText.text = GunName;
         // Levels are stored from 0 and shown from 1, so a stored 0 displays as level 1.
-        GunLevelText.text = "等级 " + "" + (GunLevel + 1);
+        GunLevelText.text = "等级 " + (GunLevel + 1);
         // The stored zoom maximum is the sum of the two fields. For example, ZoomValue 2 plus
         // ZoomFakeValue 4 stores ZoomMax 6.
         SaveGunPlayerPrefs(SniperGuns[GunNo - 1].MyValues[GunLevel].DamageValue, SniperGuns[GunNo - 1].MyValues[GunLevel].ClipSizeValue, SniperGuns[GunNo - 1].MyValues[GunLevel].ZoomValue, SniperGuns[GunNo - 1].MyValues[GunLevel].ZoomValue + SniperGuns[GunNo - 1].MyValues[GunLevel].ZoomFakeValue);
@@ -1003,44 +1003,44 @@ public class GunUpgradeSystem : MonoBehaviour
     /// </summary>
     public void MGSliderSetting(int GunNo, int GunLevel, string GunName)
     {
-        MGDamageSliderComplete.value = (float)MachineGuns[GunNo - 1].MyValues[MachineGuns[GunNo - 1].MyValues.Length - 1].DamageValue;
+        MGDamageSliderComplete.value = MachineGuns[GunNo - 1].MyValues[MachineGuns[GunNo - 1].MyValues.Length - 1].DamageValue;
         if (GunLevel != 3)
         {
-            MGDamageSliderNextUpdate.value = (float)MachineGuns[GunNo - 1].MyValues[GunLevel + 1].DamageValue;
+            MGDamageSliderNextUpdate.value = MachineGuns[GunNo - 1].MyValues[GunLevel + 1].DamageValue;
         }
         else
         {
-            MGDamageSliderNextUpdate.value = (float)MachineGuns[GunNo - 1].MyValues[GunLevel].DamageValue;
+            MGDamageSliderNextUpdate.value = MachineGuns[GunNo - 1].MyValues[GunLevel].DamageValue;
         }
-        MGDamageSliderCurrentValue.value = (float)MachineGuns[GunNo - 1].MyValues[GunLevel].DamageValue;
+        MGDamageSliderCurrentValue.value = MachineGuns[GunNo - 1].MyValues[GunLevel].DamageValue;
 
-        MGClipsizeSliderComplete.value = (float)MachineGuns[GunNo - 1].MyValues[MachineGuns[GunNo - 1].MyValues.Length - 1].ClipSizeValue;
+        MGClipsizeSliderComplete.value = MachineGuns[GunNo - 1].MyValues[MachineGuns[GunNo - 1].MyValues.Length - 1].ClipSizeValue;
         if (GunLevel != 3)
         {
-            MGClipSizeSliderNextUpdate.value = (float)MachineGuns[GunNo - 1].MyValues[GunLevel + 1].ClipSizeValue;
+            MGClipSizeSliderNextUpdate.value = MachineGuns[GunNo - 1].MyValues[GunLevel + 1].ClipSizeValue;
         }
         else
         {
-            MGClipSizeSliderNextUpdate.value = (float)MachineGuns[GunNo - 1].MyValues[GunLevel].ClipSizeValue;
+            MGClipSizeSliderNextUpdate.value = MachineGuns[GunNo - 1].MyValues[GunLevel].ClipSizeValue;
         }
-        MGClipSizeSliderCurrentUpdate.value = (float)MachineGuns[GunNo - 1].MyValues[GunLevel].ClipSizeValue;
+        MGClipSizeSliderCurrentUpdate.value = MachineGuns[GunNo - 1].MyValues[GunLevel].ClipSizeValue;
 
-        MGAccuracySliderComplete.value = (float)MachineGuns[GunNo - 1].MyValues[MachineGuns[GunNo - 1].MyValues.Length - 1].AccuracyValue;
+        MGAccuracySliderComplete.value = MachineGuns[GunNo - 1].MyValues[MachineGuns[GunNo - 1].MyValues.Length - 1].AccuracyValue;
         if (GunLevel != 3)
         {
-            MGAccuracySliderNextUpdate.value = (float)MachineGuns[GunNo - 1].MyValues[GunLevel + 1].AccuracyValue;
+            MGAccuracySliderNextUpdate.value = MachineGuns[GunNo - 1].MyValues[GunLevel + 1].AccuracyValue;
         }
         else
         {
-            MGAccuracySliderNextUpdate.value = (float)MachineGuns[GunNo - 1].MyValues[GunLevel].AccuracyValue;
+            MGAccuracySliderNextUpdate.value = MachineGuns[GunNo - 1].MyValues[GunLevel].AccuracyValue;
         }
-        MGAccuracySliderCurrentUpdate.value = (float)MachineGuns[GunNo - 1].MyValues[GunLevel].AccuracyValue;
+        MGAccuracySliderCurrentUpdate.value = MachineGuns[GunNo - 1].MyValues[GunLevel].AccuracyValue;
       
         MGDamageValueText.text = MGDamageSliderCurrentValue.value + " / " + MGDamageSliderComplete.value;
         MGClipSizeValueText.text = MGClipSizeSliderCurrentUpdate.value + " / " + MGClipsizeSliderComplete.value;
         MGAccuracyValueText.text = MGAccuracySliderCurrentUpdate.value + " / " + MGAccuracySliderComplete.value;
         MGGunNameText.text = GunName;
-        MGGunLevelText.text = "等级 " + "" + (GunLevel + 1);
+        MGGunLevelText.text = "等级 " + (GunLevel + 1);
         // Saves only damage and clip size, under MG-prefixed keys, so the sniper stats stay
         // untouched.
         SaveMGPlayerPrefs(MachineGuns[GunNo - 1].MyValues[GunLevel].DamageValue, MachineGuns[GunNo - 1].MyValues[GunLevel].ClipSizeValue);

@@ -272,7 +272,7 @@ public class MGDinoSpawnManager : MonoBehaviour {
         {
             CurrentValue = UpdatedValue;
         }
-        LevelFailedScoreText.text = LevelCompleteScroeText.text = "" + CurrentValue.ToString("0");
+        LevelFailedScoreText.text = LevelCompleteScroeText.text = CurrentValue.ToString("0");
 
     }
 

@@ -156,7 +156,7 @@ public class MGFlyBossLevel : MonoBehaviour
             {
                 if (!gameObject.GetComponent<Rigidbody>())
                 {
-                    Rigidbody rb = gameObject.AddComponent<Rigidbody>() as Rigidbody;
+                    Rigidbody rb = gameObject.AddComponent<Rigidbody>();
                     rb.mass = 25;
                 }
                 StopAllCoroutines();

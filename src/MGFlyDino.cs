@@ -192,7 +192,7 @@ public class MGFlyDino : MonoBehaviour
             {
                 if (!gameObject.GetComponent<Rigidbody>())
                 {
-                    Rigidbody rb = gameObject.AddComponent<Rigidbody>() as Rigidbody;
+                    Rigidbody rb = gameObject.AddComponent<Rigidbody>();
                     rb.mass = 25;
                 }
 

@@ -21,7 +21,7 @@ public class SDK : MonoBehaviour
     {
         if (sdk == null)
         {
-            sdk = new GameObject("SDK").AddComponent<SDK>(); ;
+            sdk = new GameObject("SDK").AddComponent<SDK>();
             sdk.GetReward = new UnityEvent();
             sdk.NoReward = new UnityEvent();
             GetSdk();

@@ -105,7 +105,7 @@ public class raycastfire : MonoBehaviour {
 			{
 				
 				// The blood effect is left unparented, so it stays in world space.
-				GameObject hitparticleeffect = Instantiate(impactblood, hit.point, Quaternion.FromToRotation(Vector3.up, hit.normal)) as  GameObject;
+				GameObject hitparticleeffect = Instantiate(impactblood, hit.point, Quaternion.FromToRotation(Vector3.up, hit.normal));
 
 				// A random yaw of up to plus or minus 90 degrees about the surface normal keeps
 				// repeated impacts from looking identical.
@@ -838,7 +838,7 @@ public class raycastfire : MonoBehaviour {
 				}
 
 				GameObject hitparticleeffect = Instantiate (impactblood, hit.point, Quaternion.
-				FromToRotation (Vector3.up, hit.normal)) as GameObject;
+				FromToRotation (Vector3.up, hit.normal));
 				hitparticleeffect.transform.localRotation = hitparticleeffect.transform.localRotation * Quaternion.Euler (0, UnityEngine.Random.Range (-90, 90), 0);
 				// The blood effect is parented to the hit part so it moves with the animal.
 				hitparticleeffect.transform.parent = hit.transform;
