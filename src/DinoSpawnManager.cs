@@ -225,12 +225,12 @@ public class DinoSpawnManager : MonoBehaviour {
                 DinoHealth = 50;
                // Level 5 places a single predator directly, using the Predator[10] prefab. Unlike
                // level 1 it is tracked in DinoSpawnList.
-               GameObject parasauro = Instantiate(Predator[10], new Vector3(0.73f, -0.11f, 76.66f), Quaternion.Euler(0, -90f, 0));
-                parasauro.GetComponent<PredatorStillScript>().ShotTypeToKilled = 1;
-                parasauro.GetComponent<PredatorStillScript>().Health = DinoHealth;
-                OffScreenIndicator.AddIndicator(parasauro.transform, 0);
+               GameObject veloci = Instantiate(Predator[10], new Vector3(0.73f, -0.11f, 76.66f), Quaternion.Euler(0, -90f, 0));
+                veloci.GetComponent<PredatorStillScript>().ShotTypeToKilled = 1;
+                veloci.GetComponent<PredatorStillScript>().Health = DinoHealth;
+                OffScreenIndicator.AddIndicator(veloci.transform, 0);
                 TotalDinoSpawn++;
-                DinoSpawnList.Add(parasauro);
+                DinoSpawnList.Add(veloci);
                 DinoToBeKilled = 1;//kill 1    
                 velicoKill = 1;
                 DinoObjectiveType1Text.text = "杀死1个飞龙 <color=red>爆头射击</color>:";

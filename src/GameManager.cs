@@ -215,21 +215,21 @@ public class GameManager : MonoBehaviour
 
     }
 
-    public void ShotTextAnimationPlay(int num)
+    public void ShotTextAnimationPlay(int shottype)
     {
-        if (num == 1)
+        if (shottype == 1)
         {
             ShotText.GetComponent<Animator>().Play("HeadShot");
         }
-        else if (num == 2)
+        else if (shottype == 2)
         {
             ShotText.GetComponent<Animator>().Play("BodyShot");
         }
-        else if (num == 3)
+        else if (shottype == 3)
         {
             ShotText.GetComponent<Animator>().Play("LegShot");
         }
-        else if (num == 4)
+        else if (shottype == 4)
         {
             ShotText.GetComponent<Animator>().Play("TailShot");
         }

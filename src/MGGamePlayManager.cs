@@ -54,23 +54,23 @@ public class MGGamePlayManager : MonoBehaviour {
 
     public void MakeCash()
     {
-        GameObject gameObject = Instantiate(CashText) as GameObject;
-        cashText = gameObject.GetComponentInChildren<Text>();
+        GameObject popup = Instantiate(CashText);
+        cashText = popup.GetComponentInChildren<Text>();
         // Cosmetic only: Random.Range(1, 3) shows +1 or +2 and adds nothing to the score.
         cashText.text = "+ " + Random.Range(1, 3);
-        gameObject.transform.SetParent(MainPanel.transform, false);
-        Destroy(gameObject, 3.4f);
+        popup.transform.SetParent(MainPanel.transform, false);
+        Destroy(popup, 3.4f);
     }
 
     public void MakeDropItemFnc()
     {
 
-        GameObject gameObject = Instantiate(DropItem) as GameObject;
-        DropItemCashText = gameObject.GetComponentInChildren<Text>();
+        GameObject popup = Instantiate(DropItem);
+        DropItemCashText = popup.GetComponentInChildren<Text>();
         // Shows the per-item reward, not the running drop total.
         DropItemCashText.text = "Drop Cash +" + mGDinoSpawnManager.DropItemReward;
-        gameObject.transform.SetParent(MainPanel.transform, false);
-        Destroy(gameObject, 2.22f);
+        popup.transform.SetParent(MainPanel.transform, false);
+        Destroy(popup, 2.22f);
     }
 
     public void ButtonclickSound()

@@ -21,15 +21,15 @@ public class PlayerLevelCount : MonoBehaviour
 			if (PlayerPrefs.GetInt("DinoKillCount") <= DinoKillCount[i])
 			{
 				// IndexOf returns the first match, so duplicate thresholds give the earlier level.
-				int num = DinoKillCount.IndexOf(DinoKillCount[i]);
+				int level = DinoKillCount.IndexOf(DinoKillCount[i]);
 
 				//如果该数量已经录入，则跳过，否则才录入
-				if (PlayerPrefs.GetInt("PlayerLevel") == num)
+				if (PlayerPrefs.GetInt("PlayerLevel") == level)
 				{
 					break;
 				}
 				else
-				PlayerPrefs.SetInt("PlayerLevel", num);
+				PlayerPrefs.SetInt("PlayerLevel", level);
 
 				break;
 			}

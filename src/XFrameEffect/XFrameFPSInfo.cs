@@ -59,8 +59,8 @@ namespace XFrameEffect
 
             // This is 1 at a 1080-pixel height. At 2160 it is 2, so a font size of 40 draws at
             // 80.
-            float y = Screen.height / 1080f;
-            boxStyle.fontSize = (int)(sceneCtrl.fpsFontSize * y);
+            float scale = Screen.height / 1080f;
+            boxStyle.fontSize = (int)(sceneCtrl.fpsFontSize * scale);
             GUI.Box(rect, sceneCtrl.currentFPS + "", boxStyle);
 
         }
