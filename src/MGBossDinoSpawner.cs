@@ -168,7 +168,7 @@ public class MGBossDinoSpawner : MonoBehaviour
                 }
 
                 // The integer Random.Range excludes its maximum, so the attack window lasts 2 or 3
-                // seconds. The pause at line 215 is always 3.
+                // seconds. The pause set below is always 3.
                 flytimer = Random.Range(2, 4);
                 // The warning is skipped while the boss is attacking. The coroutine clears
                 // FlyWarningOnce after 20 seconds so it can show again.
